@@ -1,0 +1,87 @@
+using System;
+using UnityEngine;
+
+/**
+ * Desc: 一些字符串扩展函数
+ */
+
+ 
+
+ 
+
+public static class StringExt
+{
+    /// <summary>
+    /// 转换成Color256
+    /// </summary>
+    public static Color ToColor(this string In)
+    { 
+        byte R, G, B;
+        
+        // Six digits are read as RRGGBB with alpha 1. For example, "FF8000" gives (1, 0.5, 0).
+        if (In.Length == 6)
+        {
+            var Tmp = int.Parse(In, System.Globalization.NumberStyles.HexNumber);
+            R = Convert.ToByte(((Tmp >> 16) & 255));
+            G = Convert.ToByte(((Tmp >> 8) & 255));
+            B = Convert.ToByte((Tmp & 255));
+            return new Color(R / 255.0f, G / 255.0f, B / 255.0f);
+        }
+        // Any other length is read as RRGGBBAA. int.Parse with HexNumber rejects a "#" prefix, and
+        // a shorter string simply shifts the channels.
+        var Tmp2 = int.Parse(In, System.Globalization.NumberStyles.HexNumber);
+        byte R1, G1, B1, A;
+        R1 = Convert.ToByte(((Tmp2 >> 24) & 255));
+        G1 = Convert.ToByte(((Tmp2 >> 16) & 255));
+        B1 = Convert.ToByte(((Tmp2 >> 8) & 255));
+        A = Convert.ToByte((Tmp2 & 255));
+        return new Color(R1 / 255.0f, G1 / 255.0f, B1 / 255.0f, A / 255.0f);
+    }
+    /// <summary>
+    /// Trims this instance of.
+    /// </summary>
+    /// <returns>The instance of.</returns>
+    /// <param name="s">S.</param>
+    /// <param name="left">Left.</param>
+    public static string TrimLeft(this string s, string left)
+    {
+        // Drops everything up to and including the first occurrence of left. For example, "a/b/c"
+        // with "/" gives "b/c". If left is not found, the string is returned unchanged.
+        var aa = s.IndexOf(left);
+        if (aa == -1)
+        {
+            return s;
+        }
+        return s.Substring(aa + left.Length);
+    }
+
+    /// <summary>
+    /// Trim the instance of 
+    /// </summary>
+    /// <returns>The instance of.</returns>
+    /// <param name="s">S.</param>
+    /// <param name="right">Right.</param>
+    public static string TrimRight(this string s, string right)
+    {
+        // Cuts at the last occurrence of right. For example, "a/b/c" with "/" gives "a/b".
+        var aa = s.LastIndexOf(right);
+        if (aa == -1)
+        {
+            return s;
+        }
+        return s.Substring(0, aa);
+    }
+    /// <summary>
+    /// Trims both.
+    /// </summary>
+    /// <returns>The both.</returns>
+    /// <param name="s">S.</param>
+    /// <param name="left">Left.</param>
+    /// <param name="right">Right.</param>
+    public static string TrimBoth(this string s, string left, string right)
+    {
+        s = TrimLeft(s, left);
+        s = TrimRight(s, right);
+        return s;
+    }
+}
