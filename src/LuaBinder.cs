@@ -1,0 +1,18 @@
+using LuaInterface;
+
+/// <summary>
+/// Registers every wrap with the Lua state, each class under the module of its namespace.
+/// </summary>
+public static class LuaBinder
+{
+    public static void Bind(LuaState L)
+    {
+        L.BeginModule(null);
+        GameObjectUtilWrap.Register(L);
+        UIRefRootWrap.Register(L);
+        L.BeginModule("UnityEngine");
+        UnityEngine_AnimationBlendModeWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+    }
+}

@@ -1,0 +1,101 @@
+// Stand-in for the Unity engine (UnityEngine): Animator with its parameters and state machine
+// behaviours, AnimatorStateInfo, AnimationEvent, SpriteRenderer and Sprite. No animation is
+// played: the caller (a test or the example) raises state changes with EnterState / ExitState.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum AnimationBlendMode { Blend = 0, Additive = 1 }
+
+    public struct AnimatorStateInfo
+    {
+        readonly string stateName, stateTag;
+
+        public AnimatorStateInfo(string name, string tag)
+        {
+            stateName = name;
+            stateTag = tag;
+        }
+
+        public bool IsName(string name) { return stateName == name; }
+        public bool IsTag(string tag) { return stateTag == tag; }
+        public int shortNameHash { get { return (stateName ?? "").GetHashCode(); } }
+    }
+
+    public class StateMachineBehaviour : ScriptableObject
+    {
+        public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+    }
+
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        /// <summary>The state machine behaviours of the animator's controller.</summary>
+        public readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
+        public float speed = 1f;
+
+        public void SetInteger(string name, int value) { parameters[name] = value; }
+        public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) ? (int)v : 0; }
+        public void SetBool(string name, bool value) { parameters[name] = value; }
+        public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
+        public void SetFloat(string name, float value) { parameters[name] = value; }
+        public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) ? (float)v : 0f; }
+        public void SetTrigger(string name) { parameters[name] = true; }
+
+        public T[] GetBehaviours<T>() where T : StateMachineBehaviour { return behaviours.FindAll(b => b is T).ConvertAll(b => (T)b).ToArray(); }
+
+        /// <summary>Raised by the caller: the animator enters a state of layer 0.</summary>
+        public void EnterState(string name, string tag = "")
+        {
+            foreach (var b in behaviours.ToArray()) b.OnStateEnter(this, new AnimatorStateInfo(name, tag), 0);
+        }
+
+        /// <summary>Raised by the caller: the animator leaves a state of layer 0.</summary>
+        public void ExitState(string name, string tag = "")
+        {
+            foreach (var b in behaviours.ToArray()) b.OnStateExit(this, new AnimatorStateInfo(name, tag), 0);
+        }
+    }
+
+    public class AnimationEvent
+    {
+        public string functionName;
+        public string stringParameter;
+        public float floatParameter;
+        public int intParameter;
+        public Object objectReferenceParameter;
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+        public int sortingOrder;
+        public string sortingLayerName = "Default";
+    }
+
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+        public Color color = Color.white;
+    }
+
+    public class Sprite : Object
+    {
+    }
+
+    public class Texture : Object
+    {
+        public int width, height;
+    }
+
+    public class Texture2D : Texture
+    {
+        public Texture2D(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+        }
+    }
+}
