@@ -8,7 +8,11 @@ public static class LuaBinder
     public static void Bind(LuaState L)
     {
         L.BeginModule(null);
+        AppStoreHelperWrap.Register(L);
         GameObjectUtilWrap.Register(L);
+        ResMgrWrap.Register(L);
+        SdkMgrWrap.Register(L);
+        Singleton_AppStoreHelperWrap.Register(L);
         UIRefRootWrap.Register(L);
         L.BeginModule("UnityEngine");
         UnityEngine_AnimationBlendModeWrap.Register(L);

@@ -3,7 +3,6 @@ using MiniJSON;
 using System;
 using System.Text;
 using System.Security.Cryptography;
-using SimpleJSON;
 
 
 /// <summary>

@@ -1,7 +1,9 @@
 // Replacement for tolua's LuaInterface: LuaFileUtils finds a script ("Game",
-// "Login.SdkInterface") in the search paths (directories) for require and DoFile.
+// "Login.SdkInterface") for require and DoFile: in the search bundles (the resource package's
+// script bundles, when beZip is set), then in the search paths (directories).
 using System.Collections.Generic;
 using System.IO;
+using UnityEngine;
 
 namespace LuaInterface
 {
@@ -9,9 +11,16 @@ namespace LuaInterface
     {
         public static LuaFileUtils Instance { get; } = new LuaFileUtils();
 
-        /// <summary>Scripts come from the search bundles (the resource package) rather than loose files.</summary>
+        /// <summary>Scripts are looked for in the search bundles (the resource package) first.</summary>
         public bool beZip = false;
         readonly List<string> searchPaths = new List<string>();
+        readonly List<KeyValuePair<string, AssetBundle>> searchBundles = new List<KeyValuePair<string, AssetBundle>>();
+
+        public void AddSearchBundle(string name, AssetBundle bundle)
+        {
+            searchBundles.RemoveAll(b => b.Key == name);
+            searchBundles.Add(new KeyValuePair<string, AssetBundle>(name, bundle));
+        }
 
         public void AddSearchPath(string path)
         {
@@ -27,6 +36,12 @@ namespace LuaInterface
         public byte[] ReadFile(string fileName)
         {
             string path = ModulePath(fileName);
+            if (beZip)
+                foreach (var b in searchBundles)
+                {
+                    TextAsset text = b.Value ? b.Value.LoadAsset<TextAsset>(path) : null;
+                    if (text != null) return text.bytes;
+                }
             foreach (string dir in searchPaths)
             {
                 string full = Path.Combine(dir, path);

@@ -15,6 +15,7 @@ namespace UnityEngine
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
+        static readonly List<Action> endOfFrame = new List<Action>();
         internal static bool LoadingAssets;
 
         internal class Invocation
@@ -58,6 +59,21 @@ namespace UnityEngine
                     destroys.Remove(d);
                     DestroyNow(d.Key);
                 }
+            foreach (var action in endOfFrame.ToArray())
+            {
+                endOfFrame.Remove(action);
+                action();
+            }
+            Input.EndFrame();
+        }
+
+        internal static void AtEndOfFrame(Action action) { endOfFrame.Add(action); }
+
+        /// <summary>Destroys the scene's root objects that DontDestroyOnLoad does not keep.</summary>
+        internal static void UnloadScene()
+        {
+            foreach (var go in SceneObjects())
+                if (go.transform.parent == null && !go.keptOnLoad) DestroyNow(go);
         }
 
         /// <summary>Runs frames until the condition holds or the seconds run out; returns the condition.</summary>
@@ -79,6 +95,8 @@ namespace UnityEngine
             foreach (var go in objects) { go.destroyed = true; go.components.ForEach(c => c.destroyed = true); }
             objects.Clear();
             destroys.Clear();
+            endOfFrame.Clear();
+            Input.EndFrame();
             Time.time = Time.deltaTime = 0;
             Time.frameCount = 0;
             QuitRequested = false;
