@@ -315,7 +315,7 @@ public class AutoUpdate : MonoBehaviour
                             }
                         }
                     }
-                }, isCache:true);
+                }, isUnload:true);
                 curDownCount++;
                 while (curDownCount >= 9)
                 {

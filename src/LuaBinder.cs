@@ -17,6 +17,19 @@ public static class LuaBinder
         L.BeginModule("UnityEngine");
         UnityEngine_AnimationBlendModeWrap.Register(L);
         L.EndModule();
+        L.BeginModule("DG");
+        L.BeginModule("Tweening");
+        DG_Tweening_LoopTypeWrap.Register(L);
+        DG_Tweening_PathTypeWrap.Register(L);
+        L.BeginModule("Plugins");
+        L.BeginModule("Options");
+        DG_Tweening_Plugins_Options_OrientTypeWrap.Register(L);
+        DG_Tweening_Plugins_Options_PathOptionsWrap.Register(L);
+        DG_Tweening_Plugins_Options_VectorOptionsWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+        L.EndModule();
+        L.EndModule();
         L.EndModule();
     }
 }

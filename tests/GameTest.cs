@@ -36,7 +36,7 @@ end })";
     protected GameTest()
     {
         // Static state starts as in a new process.
-        foreach (var type in new[] { typeof(AssetBundleManager), typeof(SdkMgr), typeof(QuickPlatform),
+        foreach (var type in new[] { typeof(AssetBundleManager), typeof(SdkMgr), typeof(QuickPlatform), typeof(AutoUpdate),
             typeof(LuaFileUtils), typeof(QuickSDK), typeof(UnityEngine.SceneManagement.SceneManager) })
         {
             foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
@@ -44,7 +44,8 @@ end })";
             if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
         }
         Application.platform = RuntimePlatform.Android;
-        Application.dataPath = Path.Combine(root, "Data");
+        // As in one process, the data path stays the same (UrlConfig keeps the first one it sees).
+        Application.dataPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
         Application.streamingAssetsPath = Package;
         Application.persistentDataPath = Path.Combine(root, "Persistent");
         Resources.Folder = Path.Combine(root, "Resources");

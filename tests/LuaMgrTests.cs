@@ -10,12 +10,20 @@ public class LuaMgrTests : GameTest
 function Echo(args) log('echo ' .. args.Length .. ' ' .. args[0]) end
 function Pair(a, b) return a, b end";
 
+    /// <summary>A script in the search path LuaMgr adds, where scripts are found once the bundles are unloaded.</summary>
+    static void WriteScript(string name, string code)
+    {
+        string path = Path.Combine(Application.dataPath, "LuaFramework/ToLua/Lua/protobuf", name);
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        File.WriteAllText(path, code);
+    }
+
     [Fact]
     public void StartsFromThePackageRunsMainAndReachesLuaFunctions()
     {
         bool intoLogin = false;
         EventDispatcher.Instance.AddListener("GameIntoLogin", o => intoLogin = true);
-        WriteFile("Data/LuaFramework/ToLua/Lua/protobuf/Tools.lua", ToolsLua);
+        WriteScript("Tools.lua", ToolsLua);
         LuaMgr mgr = StartLua();
         Assert.True(intoLogin);
         Assert.True(AssetBundleManager.IsInit);
@@ -67,7 +75,7 @@ function Pair(a, b) return a, b end";
     [Fact]
     public void StateMachineBehaviourRunsItsScriptWithTheInjectedValues()
     {
-        WriteFile("Data/LuaFramework/ToLua/Lua/protobuf/Hero/AttackState.lua", @"
+        WriteScript("Hero/AttackState.lua", @"
 local State = {}
 function State:OnStateEnter(animator, info, layer) log('enter ' .. self.skill .. ' ' .. layer) end
 function State:OnStateUpdate() log('update ' .. self.skill) end

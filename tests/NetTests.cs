@@ -22,6 +22,17 @@ public class NetTests : GameTest
         Engine.Frame();
     }
 
+    /// <summary>Runs frames in real time, as the network answers on its own threads.</summary>
+    static bool Wait(Func<bool> condition)
+    {
+        for (int i = 0; i < 500 && !condition(); i++)
+        {
+            Engine.Frame();
+            Thread.Sleep(10);
+        }
+        return condition();
+    }
+
     public override void Dispose()
     {
         NetMgr.Instance.Close();
@@ -34,13 +45,13 @@ public class NetTests : GameTest
     {
         net.Init("localhost", server.Port);
         net.SendMsg(1001, Encoding.UTF8.GetBytes("hello"));
-        Assert.True(Engine.RunUntil(() => Events() == "msg 1001"));
+        Assert.True(Wait(() => Events() == "msg 1001"));
 
         byte[] received = null;
         MsgUtil.AddListener("1002", body => received = body);
         net.SendMsg(1002, Encoding.UTF8.GetBytes("背包 bag"));
         net.SendMsg(1003);
-        Assert.True(Engine.RunUntil(() => received != null && Events() == "msg 1001,msg 1003"));
+        Assert.True(Wait(() => received != null && Events() == "msg 1001,msg 1003"));
         Assert.Equal("背包 bag", Encoding.UTF8.GetString(received));
         Assert.True(MsgUtil.IsAddListener("1002"));
         Assert.False(MsgUtil.IsAddListener("1001"));
@@ -51,7 +62,7 @@ public class NetTests : GameTest
     {
         net.Init("127.0.0.1", server.Port);
         net.StartHeart();
-        Assert.True(Engine.RunUntil(() => Events() == "msg 10010003"));
+        Assert.True(Wait(() => Events() == "msg 10010003"));
         Engine.RunUntil(() => false, 4.5f);
         Assert.Equal("msg 10010003", Events());
 
@@ -70,8 +81,13 @@ public class NetTests : GameTest
         var unused = new GameServer();
         int port = unused.Port;
         unused.Dispose();
+        // The error reaches Lua on the connection's thread; this thread keeps out of Lua meanwhile.
+        var refused = new ManualResetEvent(false);
+        lua["refused"] = new LuaInterface.LuaCSFunction(L => { refused.Set(); return 0; });
+        lua.DoString("function Net.NetConnectError(info) log('error') refused() end");
         net.Init("127.0.0.1", port);
-        for (int i = 0; i < 50 && Events() == ""; i++) Thread.Sleep(100);
+        Assert.True(refused.WaitOne(5000));
+        Thread.Sleep(200);
         Assert.Equal("error", Events());
     }
 

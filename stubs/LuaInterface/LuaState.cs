@@ -113,6 +113,16 @@ return {
             tracebackRef = FieldRef("traceback");
             uboxRef = FieldRef("ubox");
             L.Pop(1);
+            // Lua's print goes to the engine's log.
+            this["__print"] = new LuaCSFunction(Print);
+            DoString("local log = __print __print = nil function print(...) local t = table.pack(...) for i = 1, t.n do t[i] = tostring(t[i]) end log(table.concat(t, '\t')) end", "=print");
+        }
+
+        [MonoPInvokeCallback(typeof(LuaCSFunction))]
+        static int Print(IntPtr l)
+        {
+            UnityEngine.Debug.Log(LuaOf(l).ToString(1, false));
+            return 0;
         }
 
         int FieldRef(string name)

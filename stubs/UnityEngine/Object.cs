@@ -86,7 +86,8 @@ namespace UnityEngine
         static GameObject CopyTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
         {
             var dst = new GameObject(src.name);
-            dst.activeSelfFlag = src.activeSelf;
+            // Inactive while it is built, so that nothing wakes before the copy is whole.
+            dst.activeSelfFlag = false;
             dst.layer = src.layer;
             dst.tag = src.tag;
             map[src] = dst;
@@ -102,6 +103,7 @@ namespace UnityEngine
             dt.SetParent(parent, false);
             dt.CopyLocal(st);
             for (int i = 0; i < st.childCount; i++) CopyTree(st.GetChild(i).gameObject, dt, map);
+            dst.activeSelfFlag = src.activeSelf;
             return dst;
         }
 
