@@ -37,7 +37,8 @@ end })";
     {
         // Static state starts as in a new process.
         foreach (var type in new[] { typeof(AssetBundleManager), typeof(SdkMgr), typeof(QuickPlatform), typeof(AutoUpdate),
-            typeof(LuaFileUtils), typeof(QuickSDK), typeof(UnityEngine.SceneManagement.SceneManager) })
+            typeof(LuaFileUtils), typeof(QuickSDK), typeof(UnityEngine.SceneManagement.SceneManager),
+            typeof(HedgehogTeam.EasyTouch.EasyTouch) })
         {
             foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
                 f.SetValue(null, null);
