@@ -13,9 +13,14 @@ public static class LuaBinder
         ResMgrWrap.Register(L);
         SdkMgrWrap.Register(L);
         Singleton_AppStoreHelperWrap.Register(L);
+        UIInputFieldWrap.Register(L);
         UIRefRootWrap.Register(L);
         L.BeginModule("UnityEngine");
         UnityEngine_AnimationBlendModeWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("UIUtil");
+        UIUtil_CustomGradientWrap.Register(L);
+        UIUtil_RawImageUVGoWrap.Register(L);
         L.EndModule();
         L.BeginModule("DG");
         L.BeginModule("Tweening");

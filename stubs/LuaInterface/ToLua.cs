@@ -28,8 +28,8 @@ namespace LuaInterface
 
     public static class StackTraits<T>
     {
-        public static Action<IntPtr, T> Push;
-        public static Func<IntPtr, int, T> Check;
+        public static Action<IntPtr, T> Push = (L, o) => ToLua.Push(L, o);
+        public static Func<IntPtr, int, T> Check = (L, pos) => (T)ToLua.ToType(L, pos, typeof(T));
     }
 
     public static class LuaMisc

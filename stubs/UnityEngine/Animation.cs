@@ -81,8 +81,41 @@ namespace UnityEngine
         public Color color = Color.white;
     }
 
+    public struct Bounds
+    {
+        public Vector3 center, size;
+        public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+        public Vector3 extents { get { return size * 0.5f; } }
+    }
+
+    /// <summary>A sprite's mesh: a unit quad about its centre unless OverrideGeometry gives another.</summary>
     public class Sprite : Object
     {
+        public Vector2[] vertices { get; private set; }
+        public ushort[] triangles { get; private set; }
+        public Vector2[] uv { get; private set; }
+        public Bounds bounds { get; private set; }
+
+        public Sprite()
+        {
+            OverrideGeometry(new[] { new Vector2(-0.5f, -0.5f), new Vector2(-0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, -0.5f) },
+                new ushort[] { 0, 1, 2, 2, 3, 0 });
+        }
+
+        /// <summary>Sets the mesh; the uv map each vertex across the bounds.</summary>
+        public void OverrideGeometry(Vector2[] vertices, ushort[] triangles)
+        {
+            this.vertices = vertices;
+            this.triangles = triangles;
+            Vector2 min = vertices[0], max = vertices[0];
+            foreach (var v in vertices)
+            {
+                min = new Vector2(Mathf.Min(min.x, v.x), Mathf.Min(min.y, v.y));
+                max = new Vector2(Mathf.Max(max.x, v.x), Mathf.Max(max.y, v.y));
+            }
+            bounds = new Bounds((min + max) * 0.5f, max - min);
+            uv = System.Array.ConvertAll(vertices, v => new Vector2((v.x - min.x) / (max.x - min.x), (v.y - min.y) / (max.y - min.y)));
+        }
     }
 
     public class Texture : Object
