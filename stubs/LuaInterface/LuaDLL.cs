@@ -60,6 +60,18 @@ namespace LuaInterface
             return -1;
         }
 
+        /// <summary>Replaces the object on top with a proxy whose fields are read and written through get
+        /// and set, called with the object and the key (the value too for set).</summary>
+        public static void tolua_bindthis(IntPtr L, LuaCSFunction get, LuaCSFunction set)
+        {
+            var l = LuaState.LuaOf(L);
+            l.RawGetInteger(LuaRegistry.Index, LuaState.Get(L).bindthisRef);
+            l.Insert(-2);
+            LuaState.PushFunction(l, get);
+            LuaState.PushFunction(l, set);
+            l.Call(3, 1);
+        }
+
         // Stand-ins for the native libraries tolua links in (protobuf, struct, lpeg, cjson): each
         // opens an empty module table; nothing here calls into them.
         public static int luaopen_pb(IntPtr L) { return OpenEmpty(L); }

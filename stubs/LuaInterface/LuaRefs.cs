@@ -165,6 +165,20 @@ namespace LuaInterface
             }
         }
 
+        /// <summary>An element of the table's sequence (from 1).</summary>
+        public object this[int index]
+        {
+            get
+            {
+                var l = luaState.L;
+                PushRef(l);
+                l.GetInteger(-1, index);
+                object o = ToLua.ToVarObject(l.Handle, -1);
+                l.Pop(2);
+                return o;
+            }
+        }
+
         public LuaFunction GetLuaFunction(string name) { return this[name] as LuaFunction; }
 
         public LuaTable GetMetaTable()

@@ -32,6 +32,8 @@ local function lookup(cls, obj, key)
         if v ~= nil then return true, v end
         local get = rawget(cls, '.get')[key]
         if get then return true, get(obj) end
+        local geti = type(key) == 'number' and rawget(cls, '.geti')
+        if geti then return true, geti(obj, key) end
         cls = rawget(cls, '.base')
     end
     return false
@@ -40,6 +42,8 @@ local function setter(cls, key)
     while cls do
         local set = rawget(cls, '.set')[key]
         if set then return set end
+        local seti = type(key) == 'number' and rawget(cls, '.seti')
+        if seti then return function(obj, value) seti(obj, key, value) end end
         cls = rawget(cls, '.base')
     end
 end
@@ -72,6 +76,9 @@ return {
             if set then set(cls, value) else rawset(cls, key, value) end
         end,
     },
+    bindthis = function(obj, get, set)
+        return setmetatable({}, { __index = function(_, k) return get(obj, k) end, __newindex = function(_, k, v) set(obj, k, v) end })
+    end,
     getpath = function(path) local ok, v = pcall(getpath, path) if ok then return v end end,
     traceback = debug.traceback,
     ubox = setmetatable({}, { __mode = 'v' }),
@@ -84,7 +91,7 @@ return {
         static readonly LuaCSFunction collect = Collect;
 
         internal readonly Lua L;
-        internal readonly int errRef, wrapRef, indexRef, newindexRef, staticRef, getpathRef, tracebackRef, uboxRef;
+        internal readonly int errRef, wrapRef, indexRef, newindexRef, staticRef, getpathRef, tracebackRef, uboxRef, bindthisRef;
         readonly List<object> objects = new List<object>();
         readonly Stack<int> freeSlots = new Stack<int>();
         readonly Dictionary<object, int> objectSlots = new Dictionary<object, int>(ReferenceComparer.Instance);
@@ -112,6 +119,7 @@ return {
             getpathRef = FieldRef("getpath");
             tracebackRef = FieldRef("traceback");
             uboxRef = FieldRef("ubox");
+            bindthisRef = FieldRef("bindthis");
             L.Pop(1);
             // Lua's print goes to the engine's log.
             this["__print"] = new LuaCSFunction(Print);

@@ -147,6 +147,8 @@ namespace LuaInterface
         }
 
         public static void PushSealed<T>(IntPtr L, T o) { Push(L, o); }
+        public static void PushLayerMask(IntPtr L, LayerMask mask) { LuaState.LuaOf(L).PushInteger(mask.value); }
+        public static LayerMask ToLayerMask(IntPtr L, int pos) { return (int)LuaState.LuaOf(L).ToNumber(pos); }
         public static void PushValue<T>(IntPtr L, T o) where T : struct { Push(L, o); }
         public static void PushObject(IntPtr L, object o) { Push(L, o); }
 

@@ -13,6 +13,19 @@ namespace UnityEngine
         public float fieldOfView = 60f;
         public bool orthographic;
         public float orthographicSize = 5f;
+        public RenderTexture targetTexture;
+
+        /// <summary>A render of the frame: the camera's behaviours get OnRenderImage(source, destination).</summary>
+        public void Render()
+        {
+            var source = new RenderTexture(Screen.width, Screen.height, 24);
+            var destination = targetTexture ?? new RenderTexture(Screen.width, Screen.height, 24);
+            foreach (var b in gameObject.GetComponents<MonoBehaviour>())
+            {
+                var m = Engine.FindMessage(b.GetType(), "OnRenderImage", true);
+                if (m != null && b.isActiveAndEnabled) Engine.Invoke(b, m, new object[] { source, destination });
+            }
+        }
 
         /// <summary>The first enabled camera tagged "MainCamera".</summary>
         public static Camera main
