@@ -9,20 +9,9 @@ using Xunit;
 
 public class ConsoleTests : GameTest
 {
-    readonly List<string> logs = new List<string>();
-
     public ConsoleTests()
     {
         File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources/IngameDebugConsole.prefab"), Path.Combine(root, "Resources/IngameDebugConsole.prefab"));
-        Application.logMessageReceived += OnLog;
-    }
-
-    void OnLog(string text, string trace, LogType type) { logs.Add(text); }
-
-    public override void Dispose()
-    {
-        Application.logMessageReceived -= OnLog;
-        base.Dispose();
     }
 
     static void Drag(GameObject go, float x, float y)

@@ -14,6 +14,8 @@ public abstract class GameTest : EngineTest, IDisposable
     protected readonly string root = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
     protected string Package { get { return Path.Combine(root, "StreamingAssets"); } }
     protected LuaState lua;
+    /// <summary>What was logged during the test.</summary>
+    protected readonly System.Collections.Generic.List<string> logs = new System.Collections.Generic.List<string>();
 
     protected const string GameLua = @"
 require 'Login.SdkInterface'
@@ -44,6 +46,7 @@ end })";
                 f.SetValue(null, null);
             if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
         }
+        Application.logMessageReceived += OnLog;
         Application.platform = RuntimePlatform.Android;
         // As in one process, the data path stays the same (UrlConfig keeps the first one it sees).
         Application.dataPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
@@ -81,8 +84,11 @@ end })";
         return state["events"] == null ? "" : (string)state.GetFunction("table.concat").LazyCall(state["events"], ",")[0];
     }
 
+    void OnLog(string text, string trace, LogType type) { logs.Add(text); }
+
     public virtual void Dispose()
     {
+        Application.logMessageReceived -= OnLog;
         if (lua != null) lua.Dispose();
         Directory.Delete(root, true);
     }

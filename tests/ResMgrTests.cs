@@ -4,8 +4,6 @@ using Xunit;
 
 public class ResMgrTests : GameTest
 {
-    readonly List<string> logs = new List<string>();
-
     public ResMgrTests()
     {
         WriteFile("StreamingAssets/Android/prefabs/hp.txt", "100");
@@ -13,17 +11,8 @@ public class ResMgrTests : GameTest
         WriteFile("StreamingAssets/Android/prefabs/icons.png", "");
         WriteFile("StreamingAssets/Android/prefabs/icons/a.png", "");
         WriteFile("StreamingAssets/Android/prefabs/icons/b.png", "");
-        Application.logMessageReceived += OnLog;
         StartLua();
         lua.DoString("loaded = {} function onLoad(obj) loaded[#loaded + 1] = obj end");
-    }
-
-    void OnLog(string text, string trace, LogType type) { logs.Add(text); }
-
-    public override void Dispose()
-    {
-        Application.logMessageReceived -= OnLog;
-        base.Dispose();
     }
 
     object Loaded(int i) { return lua.GetFunction("rawget").LazyCall(lua["loaded"], i)[0]; }

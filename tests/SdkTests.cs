@@ -5,24 +5,13 @@ using Xunit;
 
 public class SdkTests : GameTest
 {
-    readonly List<string> logs = new List<string>();
-
     const string Role = "{{\"sceneId\":\"{0}\",\"currency\":\"10\",\"roleId\":\"r1\",\"level\":\"3\",\"roleName\":\"Ann\",\"serverId\":\"s1\",\"serverName\":\"One\",\"vip\":\"0\"}}";
     const string Order = "{\"currency\":\"10\",\"roleId\":\"r1\",\"level\":\"3\",\"roleName\":\"Ann\",\"serverId\":\"s1\",\"serverName\":\"One\",\"vip\":\"0\","
         + "\"billno\":\"B7\",\"extraInfo\":{\"goods_id\":\"g1\"},\"productInfo\":{\"des\":\"60 gems\",\"price\":6}}";
 
     public SdkTests()
     {
-        Application.logMessageReceived += OnLog;
         QuickSDK.Config["cid"] = "77";
-    }
-
-    void OnLog(string text, string trace, LogType type) { logs.Add(text); }
-
-    public override void Dispose()
-    {
-        Application.logMessageReceived -= OnLog;
-        base.Dispose();
     }
 
     void StartWithSdk()

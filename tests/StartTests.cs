@@ -10,18 +10,8 @@ using Xunit;
 
 public class StartTests : GameTest
 {
-    readonly List<string> logs = new List<string>();
-
-    public StartTests()
-    {
-        Application.logMessageReceived += OnLog;
-    }
-
-    void OnLog(string text, string trace, LogType type) { logs.Add(text); }
-
     public override void Dispose()
     {
-        Application.logMessageReceived -= OnLog;
         LuaMgr mgr = UnityEngine.Object.FindObjectOfType<LuaMgr>();
         if (mgr != null && mgr.Lua != null) lua = mgr.Lua;
         base.Dispose();
