@@ -555,7 +555,6 @@ return {
             return metatables[t] = mt;
         }
 
-        internal bool IsClass(Type t) { return classes.ContainsKey(t); }
         #endregion
 
         #region delegates and references

@@ -34,17 +34,11 @@ namespace UnityEngine
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         /// <summary>The state machine behaviours of the animator's controller.</summary>
         public readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
-        public float speed = 1f;
 
         public void SetInteger(string name, int value) { parameters[name] = value; }
         public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) ? (int)v : 0; }
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
-        public void SetFloat(string name, float value) { parameters[name] = value; }
-        public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) ? (float)v : 0f; }
-        public void SetTrigger(string name) { parameters[name] = true; }
-
-        public T[] GetBehaviours<T>() where T : StateMachineBehaviour { return behaviours.FindAll(b => b is T).ConvertAll(b => (T)b).ToArray(); }
 
         /// <summary>Raised by the caller: the animator enters a state of layer 0.</summary>
         public void EnterState(string name, string tag = "")
@@ -72,7 +66,6 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public int sortingOrder;
-        public string sortingLayerName = "Default";
     }
 
     public class SpriteRenderer : Renderer

@@ -14,7 +14,6 @@ namespace UnityEngine
         public static string dataPath { get; set; } = ".";
         public static string persistentDataPath { get; set; } = ".";
         public static string streamingAssetsPath { get; set; } = ".";
-        public static string temporaryCachePath { get; set; } = ".";
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxEditor;
         public static string version { get; set; } = "1.0";
         public static bool isEditor { get { return platform.ToString().EndsWith("Editor"); } }
@@ -76,23 +75,13 @@ namespace UnityEngine
             File.WriteAllLines(filePath, lines);
         }
 
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
         public static void SetInt(string key, int value) { Set(key, value.ToString()); }
-        public static void SetFloat(string key, float value) { Set(key, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
         public static void SetString(string key, string value) { Set(key, value); }
 
         public static int GetInt(string key, int defaultValue = 0)
         {
             int v;
             return Values.ContainsKey(key) && int.TryParse(Values[key], out v) ? v : defaultValue;
-        }
-
-        public static float GetFloat(string key, float defaultValue = 0)
-        {
-            float v;
-            return Values.ContainsKey(key) && float.TryParse(Values[key], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : defaultValue;
         }
 
         public static string GetString(string key, string defaultValue = "")

@@ -38,11 +38,9 @@ namespace UnityEngine
     {
         public static ILogger unityLogger { get; } = new Logger();
         public static void Log(object message) { unityLogger.Log(LogType.Log, message); }
-        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogWarning(object message) { unityLogger.Log(LogType.Warning, message); }
         public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
         public static void LogError(object message) { unityLogger.Log(LogType.Error, message); }
-        public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
         public static void LogException(Exception e) { unityLogger.Log(LogType.Exception, e); }
     }
 }

@@ -6,24 +6,16 @@ namespace UnityEngine.EventSystems
 {
     public class BaseEventData
     {
-        public GameObject selectedObject;
     }
 
     public class PointerEventData : BaseEventData
     {
         public Vector2 position;
         public Vector2 delta;
-        public Vector2 pressPosition;
-        public GameObject pointerPress;
-        public int clickCount;
     }
-
-    public enum MoveDirection { Left, Up, Right, Down, None }
 
     public class AxisEventData : BaseEventData
     {
-        public Vector2 moveVector;
-        public MoveDirection moveDir = MoveDirection.None;
     }
 
     public interface IEventSystemHandler { }

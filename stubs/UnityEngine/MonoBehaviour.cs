@@ -82,9 +82,6 @@ namespace UnityEngine
             invokes.Add(new Engine.Invocation { name = methodName, due = Time.time + time, rate = repeatRate });
         }
 
-        public void CancelInvoke() { invokes.Clear(); }
-        public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.name == methodName); }
-        public bool IsInvoking(string methodName) { return invokes.Exists(i => i.name == methodName); }
     }
 
     public class YieldInstruction { }
@@ -94,8 +91,6 @@ namespace UnityEngine
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-
-    public class WaitForEndOfFrame : YieldInstruction { }
 
     /// <summary>A coroutine waits on it while keepWaiting is true.</summary>
     public abstract class CustomYieldInstruction : IEnumerator
@@ -109,8 +104,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public virtual bool isDone { get; internal set; }
-        public virtual float progress { get { return isDone ? 1 : 0; } }
-        public bool allowSceneActivation = true;
     }
 
     /// <summary>A running coroutine: a stack of enumerators (a yielded IEnumerator runs nested) and what it waits for.</summary>

@@ -33,7 +33,6 @@ namespace UnityEngine
 
         public string url { get; private set; }
         public bool isDone { get { return Time.frameCount >= readyFrame; } }
-        public float progress { get { return isDone ? 1 : 0; } }
         public override bool keepWaiting { get { return !isDone; } }
         public string error { get { return isDone ? failure : null; } }
         public byte[] bytes { get { return isDone && failure == null && File.Exists(path) ? File.ReadAllBytes(path) : new byte[0]; } }
