@@ -17,6 +17,7 @@ public static class LuaBinder
         ScrollerControllerWrap.Register(L);
         SdkMgrWrap.Register(L);
         Singleton_AppStoreHelperWrap.Register(L);
+        Singleton_ResMgrWrap.Register(L);
         UI3DModelWrap.Register(L);
         UIInputFieldWrap.Register(L);
         UIRefRootWrap.Register(L);

@@ -18,6 +18,11 @@ public class LuaRuntimeTests : LuaTest
         Assert.Same(label.transform, lua["found"]);
         Assert.Null(lua["missing"]);
         Assert.Equal("/", lua["sep"]);
+
+        var error = Assert.Throws<LuaException>(() => lua.DoString("SdkMgr.IsInit = not SdkMgr.IsInit"));
+        Assert.Contains("property IsInit is read-only", error.Message);
+        lua.DoString("init = SdkMgr.IsInit");
+        Assert.Equal(SdkMgr.IsInit, lua["init"]);
     }
 
     [Fact]

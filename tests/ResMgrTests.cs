@@ -48,16 +48,27 @@ public class ResMgrTests : GameTest
     }
 
     [Fact]
-    public void LoadSubsGivesTheSubAssets()
+    public void LuaTakesTheInstanceAndNamesTypesWithTypeof()
     {
-        lua.DoString("function onSubs(list) subs = list end");
-        ResMgr.Instance.LoadSubs("prefabs", "icons", typeof(Sprite), lua.GetFunction("onSubs"));
-        Assert.True(Engine.RunUntil(() => lua["subs"] != null));
-        Assert.Equal(new[] { "a", "b" }, System.Array.ConvertAll((Object[])lua["subs"], o => o.name));
-
-        lua.DoString("subs = nil");
-        ResMgr.Instance.LoadSubs("prefabs", "icons", typeof(Sprite), lua.GetFunction("onSubs"));
-        Assert.Equal(new[] { "a", "b" }, System.Array.ConvertAll((Object[])lua["subs"], o => o.name));
+        lua.DoString(@"local res = ResMgr.Instance
+            res:LoadObj('prefabs', 'Hero', typeof('UnityEngine.GameObject'), onLoad)
+            res:CacheLoad('prefabs', 'hp', typeof('UnityEngine.TextAsset'), onLoad)
+            res:LoadAssetBundleAsync('prefabs', function()
+                res:LoadSubs('prefabs', 'icons', typeof('UnityEngine.Sprite'), function(list) subs = list end)
+            end)
+            res:LoadSubs('prefabs', 'icons', typeof('UnityEngine.Sprite'), function(list) fresh = list end)
+            resType = typeof(ResMgr)
+            ok, err = pcall(typeof, 'No.Such')");
+        Assert.Equal(typeof(ResMgr), lua["resType"]);
+        Assert.Equal("typeof: no type No.Such", lua["err"]);
+        Assert.True(Engine.RunUntil(() => Loaded(2) != null && lua["subs"] != null && lua["fresh"] != null));
+        Assert.Equal("Hero", ((GameObject)Loaded(1)).name);
+        Assert.Equal("100", ((TextAsset)Loaded(2)).text);
+        foreach (var list in new[] { (Object[])lua["subs"], (Object[])lua["fresh"] })
+        {
+            Assert.Equal(new[] { "a", "b" }, System.Array.ConvertAll(list, o => o.name));
+            Assert.All(list, o => Assert.IsType<Sprite>(o));
+        }
     }
 
     [Fact]

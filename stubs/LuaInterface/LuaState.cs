@@ -47,6 +47,12 @@ local function setter(cls, key)
         cls = rawget(cls, '.base')
     end
 end
+local function readonly(cls, key)
+    while cls do
+        if rawget(cls, '.get')[key] then return true end
+        cls = rawget(cls, '.base')
+    end
+end
 local function getpath(path)
     local v = _G
     for part in path:gmatch('[^%.]+') do
@@ -73,7 +79,9 @@ return {
         __index = function(cls, key) local _, v = lookup(cls, cls, key) return v end,
         __newindex = function(cls, key, value)
             local set = setter(cls, key)
-            if set then set(cls, value) else rawset(cls, key, value) end
+            if set then set(cls, value)
+            elseif readonly(cls, key) then error('property ' .. tostring(key) .. ' is read-only', 2)
+            else rawset(cls, key, value) end
         end,
     },
     bindthis = function(obj, get, set)
@@ -123,6 +131,7 @@ return {
             L.Pop(1);
             // Lua's print goes to the engine's log.
             this["__print"] = new LuaCSFunction(Print);
+            this["typeof"] = new LuaCSFunction(TypeOf);
             DoString("local log = __print __print = nil function print(...) local t = table.pack(...) for i = 1, t.n do t[i] = tostring(t[i]) end log(table.concat(t, '\t')) end", "=print");
         }
 
@@ -131,6 +140,32 @@ return {
         {
             UnityEngine.Debug.Log(LuaOf(l).ToString(1, false));
             return 0;
+        }
+
+        /// <summary>Lua's typeof: the Type of a registered class table, or of a type named by its
+        /// full name in the loaded assemblies.</summary>
+        [MonoPInvokeCallback(typeof(LuaCSFunction))]
+        static int TypeOf(IntPtr l)
+        {
+            var lua = LuaOf(l);
+            Type type = null;
+            string name = lua.TypeName(lua.Type(1));
+            if (lua.Type(1) == LuaType.String)
+            {
+                name = lua.ToString(1, false);
+                type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
+            }
+            else if (lua.Type(1) == LuaType.Table)
+                foreach (var c in Get(l).classes)
+                {
+                    lua.RawGetInteger(LuaRegistry.Index, c.Value);
+                    bool same = lua.RawEqual(1, -1);
+                    lua.Pop(1);
+                    if (same) type = c.Key;
+                }
+            if (type == null) return LuaDLL.luaL_throw(l, "typeof: no type " + name);
+            ToLua.Push(l, type);
+            return 1;
         }
 
         int FieldRef(string name)
