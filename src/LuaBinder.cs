@@ -9,6 +9,7 @@ public static class LuaBinder
     {
         L.BeginModule(null);
         AppStoreHelperWrap.Register(L);
+        ByteBufferWrap.Register(L);
         FOWSystemWrap.Register(L);
         GameObjectUtilWrap.Register(L);
         PostEffectBaseWrap.Register(L);

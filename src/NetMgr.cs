@@ -136,6 +136,13 @@ public class NetMgr : Singleton<NetMgr>
             {
                 ReConnectNet(SendErrorInfo);
             }
+
+            if (!string.IsNullOrEmpty(ConnectErrorInfo))
+            {
+                string errorInfo = ConnectErrorInfo;
+                ConnectErrorInfo = string.Empty;
+                Singleton<LuaMgr>.Instance.CallLuaFuncSaved("Net", "NetConnectError", errorInfo);
+            }
         }
 
 
@@ -206,11 +213,14 @@ public class NetMgr : Singleton<NetMgr>
         Singleton<LuaMgr>.Instance.CallLuaFuncSaved("Net", "NetOutTime", errorInfo);
     }
 
+    private string ConnectErrorInfo = string.Empty;
+
     private void SetConnectError(string errorInfo)
     {
-
-        Singleton<LuaMgr>.Instance.CallLuaFuncSaved("Net", "NetConnectError", errorInfo);
-
+        lock (m_lockObject)
+        {
+            ConnectErrorInfo = errorInfo;
+        }
     }
 
     public static byte[] Encrypt(byte[] toEncryptArray, string key)

@@ -15,7 +15,11 @@ public class NetTests : GameTest
         StartLua();
         Engine.RunUntil(() => Events().Contains("OnInitSucceed"));
         lua.DoString(@"events = {} Net = {}
-            function Net.ReceiveMsg(id, buffer) log('msg ' .. id) end
+            function Net.ReceiveMsg(id, buffer)
+                local bytes, body = buffer:ReadBytes(), ''
+                for i = 0, bytes.Length - 1 do body = body .. string.char(bytes[i]) end
+                log(#body > 0 and 'msg ' .. id .. ' ' .. body or 'msg ' .. id)
+            end
             function Net.NetOutTime(info) log('out ' .. info) end
             function Net.NetConnectError(info) log('error') end");
         net = NetMgr.Instance;
@@ -45,13 +49,13 @@ public class NetTests : GameTest
     {
         net.Init("localhost", server.Port);
         net.SendMsg(1001, Encoding.UTF8.GetBytes("hello"));
-        Assert.True(Wait(() => Events() == "msg 1001"));
+        Assert.True(Wait(() => Events() == "msg 1001 hello"));
 
         byte[] received = null;
         MsgUtil.AddListener("1002", body => received = body);
         net.SendMsg(1002, Encoding.UTF8.GetBytes("背包 bag"));
         net.SendMsg(1003);
-        Assert.True(Wait(() => received != null && Events() == "msg 1001,msg 1003"));
+        Assert.True(Wait(() => received != null && Events() == "msg 1001 hello,msg 1003"));
         Assert.Equal("背包 bag", Encoding.UTF8.GetString(received));
         Assert.True(MsgUtil.IsAddListener("1002"));
         Assert.False(MsgUtil.IsAddListener("1001"));
@@ -76,19 +80,17 @@ public class NetTests : GameTest
     }
 
     [Fact]
-    public void RefusedConnectionReachesLua()
+    public void RefusedConnectionReachesLuaOnTheMainThread()
     {
         var unused = new GameServer();
         int port = unused.Port;
         unused.Dispose();
-        // The error reaches Lua on the connection's thread; this thread keeps out of Lua meanwhile.
-        var refused = new ManualResetEvent(false);
-        lua["refused"] = new LuaInterface.LuaCSFunction(L => { refused.Set(); return 0; });
-        lua.DoString("function Net.NetConnectError(info) log('error') refused() end");
+        int luaThread = 0;
+        lua["onError"] = new LuaInterface.LuaCSFunction(L => { luaThread = Thread.CurrentThread.ManagedThreadId; return 0; });
+        lua.DoString("function Net.NetConnectError(info) log('error') onError() end");
         net.Init("127.0.0.1", port);
-        Assert.True(refused.WaitOne(5000));
-        Thread.Sleep(200);
-        Assert.Equal("error", Events());
+        Assert.True(Wait(() => Events() == "error"));
+        Assert.Equal(Thread.CurrentThread.ManagedThreadId, luaThread);
     }
 
     [Fact]

@@ -46,7 +46,8 @@ public class GameServer : IDisposable
             }
         }
         catch (SocketException) { }
-        catch (ObjectDisposedException) { }
+        // Disposed or stopped: ObjectDisposedException, or "Not listening".
+        catch (InvalidOperationException) { }
     }
 
     void Serve(TcpClient client)
