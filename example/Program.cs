@@ -42,6 +42,12 @@ public static class Program
 
         new GameObject("AutoUpdate").AddComponent<AutoUpdate>();
         UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Loading"));
-        SceneManager.RegisterScene("GameScene", () => new GameObject("LuaMgr").AddComponent<LuaMgr>());
+        // LuaMgr listens for the scenes loaded after it, so it is kept across them.
+        SceneManager.RegisterScene("GameScene", () =>
+        {
+            var luaMgr = new GameObject("LuaMgr");
+            UnityEngine.Object.DontDestroyOnLoad(luaMgr);
+            luaMgr.AddComponent<LuaMgr>();
+        });
     }
 }

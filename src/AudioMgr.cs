@@ -69,15 +69,16 @@ public class AudioMgr : Singleton<AudioMgr> {
     }
 
     public void StopMusic() {
-        AudioController.StopMusic();
+        AudioController.Stop(curMusicName);
+        curMusicName = "";
     }
 
     public void PauseMusic() {
-        AudioController.PauseMusic();
+        AudioController.PauseCategory("Music");
     }
 
     public void UnpauseMusic() {
-        AudioController.UnpauseMusic();
+        AudioController.UnpauseCategory("Music");
     }
 
     public void StopAll() {

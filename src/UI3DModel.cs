@@ -63,6 +63,7 @@ public class UI3DModel : MonoBehaviour, IDragHandler
             Destroy(modelTran.gameObject);
         }
         modelTran = modelObj.transform;
+        rtCamera.orthographicSize = CameraSize;
         modelTran.SetParent(rtCamera.transform, false);
         modelTran.localPosition = ModelPos;
         modelTran.localEulerAngles = ModelRotation;

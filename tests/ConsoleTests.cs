@@ -37,7 +37,8 @@ public class ConsoleTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("IsOpenLogUI"));
         GameObject console = GameObject.Find("IngameDebugConsole(Clone)");
         Assert.NotNull(console.GetComponent<ShowFPS>());
-        Engine.Frame();
+        Engine.RunUntil(() => false, 0.6f);
+        Assert.Equal("FPS: 60.0", console.transform.Find("FPS").GetComponent<Text>().text);
 
         var input = console.GetComponentInChildren<InputField>();
         input.text = "net";

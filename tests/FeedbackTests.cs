@@ -37,6 +37,12 @@ public class FeedbackTests : EngineTest
         AudioMgr.Instance.PauseSound();
         Assert.Equal("bgm_battle,hit paused", Playing());
         AudioMgr.Instance.UnpauseSound();
+        AudioMgr.Instance.PauseMusic();
+        Assert.Equal("bgm_battle paused,hit", Playing());
+        AudioMgr.Instance.UnpauseMusic();
+        AudioMgr.Instance.StopMusic();
+        Assert.Equal("hit", Playing());
+        AudioMgr.Instance.PlayMusic("bgm_battle");
         AudioMgr.Instance.StopSound("hit");
         AudioMgr.Instance.PauseAll();
         Assert.Equal("bgm_battle paused", Playing());

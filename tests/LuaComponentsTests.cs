@@ -85,6 +85,16 @@ public class LuaComponentsTests : GameTest
         Assert.Equal(3, pool.GetPrefabPool(prefab).totalCount);
         var error = Assert.Throws<LuaInterface.LuaException>(() => lua.DoString("pool:Add(a)"));
         Assert.Contains("Use SpawnPool.Spawn()", error.Message);
+
+        // Past its limit a FIFO pool recycles its oldest instance, listed once.
+        var fire = new GameObject("Fire").transform;
+        pool.CreatePrefabPool(new PrefabPool(fire) { limitInstances = true, limitAmount = 3, limitFIFO = true });
+        pool.DespawnAll();
+        for (int i = 0; i < 4; i++) pool.Spawn(fire);
+        Assert.Equal("Fire002, Fire003, Fire001", pool.ToString());
+        pool.DespawnAll();
+        Assert.Empty(pool);
+        Assert.DoesNotContain(logs, l => l.Contains("was not spawned"));
     }
 
     [Fact]
@@ -148,7 +158,7 @@ public class LuaComponentsTests : GameTest
     {
         var model = new GameObject("HeroView").AddComponent<UI3DModel>();
         lua["model"] = model;
-        lua.DoString("model.ModelRotation = { x = 0, y = 180, z = 0 } model:SetModel('Models', 'Hero')");
+        lua.DoString("model.ModelRotation = { x = 0, y = 180, z = 0 } model.CameraSize = 3 model:SetModel('Models', 'Hero')");
         Assert.True(Engine.RunUntil(() => model.modelTran != null));
         lua.DoString("model:SetPos({ x = 1, y = 2, z = 3 }) name = model.modelTran ~= nil and model.ModelName");
         Assert.Equal("Hero", lua["name"]);
@@ -157,6 +167,7 @@ public class LuaComponentsTests : GameTest
         Assert.Equal(new Vector3(1, 2, 3), model.modelTran.localPosition);
         Assert.Equal(new Vector3(0, 180, 0), model.modelTran.localEulerAngles);
         Assert.Same(model.rtCamera.targetTexture, model.GetComponent<RawImage>().texture);
+        Assert.Equal(3, model.rtCamera.orthographicSize);
 
         var old = model.modelTran.gameObject;
         model.SetModelObj(new GameObject("Other"));

@@ -81,6 +81,8 @@ function State:OnStateEnter(animator, info, layer) log('enter ' .. self.skill ..
 function State:OnStateUpdate() log('update ' .. self.skill) end
 return State");
         StartLua();
+        Engine.RunUntil(() => Events().Contains("OnInitSucceed"));
+        lua.DoString("events = {}");
         var behaviour = ScriptableObject.CreateInstance<LuaStateMachineBehaviour>();
         behaviour.script = "Hero.AttackState";
         behaviour.injections.stringList.Add("fire");
@@ -89,8 +91,11 @@ return State");
         animator.behaviours.Add(behaviour);
 
         animator.EnterState("attack");
-        behaviour.OnStateUpdate(animator, new AnimatorStateInfo("attack", ""), 0);
+        Engine.Frame();
+        Engine.Frame();
+        animator.ExitState("attack");
+        Engine.Frame();
         animator.EnterState("attack");
-        Assert.Equal("Main,enter fire 0,update fire,enter fire 0", Events());
+        Assert.Equal("enter fire 0,update fire,update fire,enter fire 0", Events());
     }
 }

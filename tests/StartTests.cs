@@ -41,6 +41,15 @@ public class StartTests : GameTest
         Assert.Equal("1.0.0", AutoUpdate.LocalVersion);
         Assert.Equal(1, AutoUpdate.DownStep);
 
+        // The game's VM lives across the scenes loaded after it.
+        var mgr = FindObject<LuaMgr>();
+        mgr.Lua.DoString("ticks = 0 function Update() ticks = ticks + 1 end");
+        UnityEngine.SceneManagement.SceneManager.RegisterScene("Battle", () => { });
+        UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("Battle");
+        Engine.RunUntil(() => false, 0.5f);
+        Assert.Same(mgr, LuaMgr.Instance);
+        Assert.InRange((double)mgr.Lua["ticks"], 29, 31);
+
         // A second start of the player is no longer a new app.
         lua = FindObject<LuaMgr>().Lua;
         Engine.Reset();

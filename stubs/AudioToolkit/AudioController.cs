@@ -62,8 +62,4 @@ public class AudioController : SingletonMonoBehaviour<AudioController>
     public static void StopAll() { Current.playing.Clear(); }
     public static void PauseAll() { SetPaused(null, true); }
     public static void UnpauseAll() { SetPaused(null, false); }
-    // Music is what PlayMusic starts; nothing here plays that way, so these find nothing to act on.
-    public static void StopMusic() { }
-    public static void PauseMusic() { }
-    public static void UnpauseMusic() { }
 }

@@ -71,7 +71,7 @@ namespace PathologicalGames
             else if (limitInstances && limitFIFO && totalCount >= limitAmount && spawnedList.Count > 0)
             {
                 inst = spawnedList[0];
-                DespawnInstance(inst);
+                spawnPool.Despawn(inst);
                 return SpawnInstance(pos, rot, instantiateIfNeeded);
             }
             else if (instantiateIfNeeded) inst = SpawnNew(pos, rot);

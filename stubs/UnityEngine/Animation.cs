@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): Animator with its parameters and state machine
 // behaviours, AnimatorStateInfo, AnimationEvent, SpriteRenderer and Sprite. No animation is
-// played: the caller (a test or the example) raises state changes with EnterState / ExitState.
+// played: the caller (a test or the example) raises state changes with EnterState / ExitState;
+// between them each frame sends OnStateUpdate.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -34,6 +35,7 @@ namespace UnityEngine
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         /// <summary>The state machine behaviours of the animator's controller.</summary>
         public readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
+        AnimatorStateInfo? state;
 
         public void SetInteger(string name, int value) { parameters[name] = value; }
         public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) ? (int)v : 0; }
@@ -43,13 +45,22 @@ namespace UnityEngine
         /// <summary>Raised by the caller: the animator enters a state of layer 0.</summary>
         public void EnterState(string name, string tag = "")
         {
+            state = new AnimatorStateInfo(name, tag);
             foreach (var b in behaviours.ToArray()) b.OnStateEnter(this, new AnimatorStateInfo(name, tag), 0);
         }
 
         /// <summary>Raised by the caller: the animator leaves a state of layer 0.</summary>
         public void ExitState(string name, string tag = "")
         {
+            state = null;
             foreach (var b in behaviours.ToArray()) b.OnStateExit(this, new AnimatorStateInfo(name, tag), 0);
+        }
+
+        /// <summary>Each frame, after Update: the behaviours of the state it is in get OnStateUpdate.</summary>
+        internal void UpdateState()
+        {
+            if (state != null && isActiveAndEnabled)
+                foreach (var b in behaviours.ToArray()) b.OnStateUpdate(this, state.Value, 0);
         }
     }
 

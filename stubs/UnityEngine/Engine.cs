@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop: the frame driver the example (the host) and the
 // tests call. Engine.Frame runs one frame in Unity's order: Start (before a behaviour's first
-// Update), FixedUpdate, Update, coroutines, Invoke / InvokeRepeating, LateUpdate, then the
+// Update), FixedUpdate, Update, the animators' state updates, coroutines, Invoke / InvokeRepeating, LateUpdate, then the
 // destroys that are due. Messages are found by name on the most derived type, whatever their access.
 using System;
 using System.Collections;
@@ -41,6 +41,7 @@ namespace UnityEngine
                 }
             Phase("FixedUpdate");
             Phase("Update");
+            foreach (var a in SceneObjects().SelectMany(go => go.components.OfType<Animator>())) a.UpdateState();
             foreach (var b in Behaviours())
                 foreach (var co in b.coroutines.ToArray())
                     if (b.gameObject.activeInHierarchy) co.Step();
