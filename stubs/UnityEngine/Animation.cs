@@ -46,7 +46,7 @@ namespace UnityEngine
         public void EnterState(string name, string tag = "")
         {
             state = new AnimatorStateInfo(name, tag);
-            foreach (var b in behaviours.ToArray()) b.OnStateEnter(this, new AnimatorStateInfo(name, tag), 0);
+            foreach (var b in behaviours.ToArray()) b.OnStateEnter(this, state.Value, 0);
         }
 
         /// <summary>Raised by the caller: the animator leaves a state of layer 0.</summary>
