@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's player loop: the frame driver the example (the host) and the
 // tests call. Engine.Frame runs one frame in Unity's order: Start (before a behaviour's first
 // Update), FixedUpdate, Update, the animators' state updates, coroutines, Invoke /
-// InvokeRepeating, LateUpdate, then the destroys that are due. Messages are found by name on the most derived type, whatever their access.
+// InvokeRepeating, LateUpdate, then the destroys that are due. Messages are found by name on
+// the most derived type, whatever their access.
 using System;
 using System.Collections;
 using System.Collections.Generic;
