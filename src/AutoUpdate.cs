@@ -21,7 +21,7 @@ public class AutoUpdate : MonoBehaviour
     private List<string> UpdateListBack;
 
     //获取需要更新的AB资源大小
-    private Dictionary<string, int> ABSizeDic;
+    private Dictionary<string, int> ABSizeDic = new Dictionary<string, int>();
 
     //包体资源包
     public static bool IsPackageAll = true;
@@ -292,7 +292,7 @@ public class AutoUpdate : MonoBehaviour
                         }
                         else
                         {
-                            if(ABUpdateSizeMB > 0)
+                            if(ABUpdateSizeMB > 0 && ABSizeDic.ContainsKey(savename))
                             {
                                 ABUpdateSizeMB -= ABSizeDic[savename] / 1048576.0f;
                                 EventDispatcher.Instance.Dispatch("DownLoadContent", string.Format("剩余 {0}MB", ABUpdateSizeMB.ToString("F2")));
@@ -309,9 +309,9 @@ public class AutoUpdate : MonoBehaviour
                             curDownCount--;
                             downListQue.Enqueue(curabName);
 
-                            if (abNameList.Contains(curabName))
+                            if (!abNameList.Contains(curabName))
                             {
-                                abNameList.Remove(curabName);
+                                abNameList.Add(curabName);
                             }
                         }
                     }

@@ -2,7 +2,12 @@ using MiniJSON;
 using UnityEngine;
 
 public class PlatformMgr : Singleton<PlatformMgr> {
-    private Platform plat = PlatformFactory.CreatePlatform(SdkMgr.CUR_PLATFORM);
+    private Platform plat;
+
+    // The platform adds its listener to this object, which the engine allows from Awake on.
+    void Awake() {
+        plat = PlatformFactory.CreatePlatform(SdkMgr.CUR_PLATFORM);
+    }
 
     /// <summary>
     /// Calls methods on this object by name through SendMessage; a null param is turned into an

@@ -47,8 +47,18 @@ public class ResMgr : Singleton<ResMgr>
 					LoadAssetBundleAsync(abName, delegate (AssetBundle ab)
 					{
 						// If UnLoadCacheAB removed the entry while the load was running, the
-						// queued callbacks are dropped and never called.
-						if (LoadedABDic.ContainsKey(abName))
+						// queued callbacks are dropped and never called. A bundle that did not load
+						// leaves no entry, so a later CacheLoad tries it again, and its waiting
+						// callbacks are released uncalled, as for a missing asset.
+						if (ab == null)
+						{
+							LoadedABDic.Remove(abName);
+							foreach (var item in LoadingListDic[abName])
+							{
+								item.func.Dispose();
+							}
+						}
+						else if (LoadedABDic.ContainsKey(abName))
 						{
 							LoadedABDic[abName] = ab;
 							foreach (var item in LoadingListDic[abName])
@@ -270,6 +280,7 @@ public class ResMgr : Singleton<ResMgr>
 		{
 			Debug.LogError(string.Format("[AssetBundleLoader] single AssetBundle {0}, error {1}", url, www.error));
 			callBack(null);
+			www.Dispose();
 			currTaskCount--;
 			if (taskQueue.Count > 0)
 			{
@@ -286,6 +297,7 @@ public class ResMgr : Singleton<ResMgr>
 		{
 			ab.Unload(true);
 		}
+		www.Dispose();
 		currTaskCount--;
 		if (taskQueue.Count > 0)
 		{

@@ -14,8 +14,8 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
         {
             if (instance == null)
             {
-                // Finds also a component whose constructor is still running (PlatformMgr's field
-                // initialiser reaches here while it is being added).
+                // Finds also a component whose Awake is still running (PlatformMgr's Awake reaches
+                // here while it is being added).
                 instance = FindObjectOfType<T>();
                 if (instance == null)
                 {

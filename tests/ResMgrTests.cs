@@ -31,6 +31,14 @@ public class ResMgrTests : GameTest
         ResMgr.Instance.CacheLoad("prefabs", "hp", typeof(TextAsset), lua.GetFunction("onLoad"));
         Assert.Same(Loaded(1), Loaded(3));
         Assert.Null(Loaded(4));
+
+        // A bundle that does not load leaves nothing behind, and a later request tries it again.
+        ResMgr.Instance.CacheLoad("weapons", "Sword", typeof(TextAsset), lua.GetFunction("onLoad"));
+        Engine.Frame();
+        ResMgr.Instance.CacheLoad("weapons", "Sword", typeof(TextAsset), lua.GetFunction("onLoad"));
+        Engine.Frame();
+        Assert.Equal(2, logs.FindAll(l => l == "请核查资源列表是否正确 request is null：weapons").Count);
+        Assert.DoesNotContain(logs, l => l.Contains("Exception"));
     }
 
     [Fact]

@@ -101,6 +101,27 @@ public class StartTests : GameTest
     }
 
     [Fact]
+    public void UpdateGoesOnWithoutTheSizeFileAndRetriesAFailedDownload()
+    {
+        Directory.Delete(Path.Combine(Package, "Android/lua.unity3d"), true);
+        AutoUpdate.LocalVersion = Application.version;
+        AutoUpdate.DownStep = 1;
+        PlayerPrefs.SetString("VersionCodeLocalKey", "{\"lua.unity3d\":\"old\",\"prefabs\":\"3c4d\"}");
+        AutoUpdate.IsLocalPackage = true;
+        UnityEngine.SceneManagement.SceneManager.RegisterScene("GameScene", () => { });
+        new GameObject("AutoUpdate").AddComponent<AutoUpdate>();
+
+        // Nothing is downloaded until the user agrees.
+        Assert.False(Engine.RunUntil(() => logs.Contains("---To DownLoadBundles---count:1"), 1f));
+        AutoUpdate.SureUpdate = true;
+        Assert.True(Engine.RunUntil(() => logs.Contains("###### Warning--ReDownload AB：lua.unity3d")));
+        WriteFile("StreamingAssets/Android/lua.unity3d/Game.lua", GameLua);
+        Assert.True(Engine.RunUntil(() => logs.Contains("---进入游戏---")));
+        var versions = (Dictionary<string, object>)Json.Deserialize(PlayerPrefs.GetString("VersionCodeLocalKey"));
+        Assert.Equal("1a2b", versions["lua.unity3d"]);
+    }
+
+    [Fact]
     public void LoadingClosesOnlyAfterBothItsLogoSequenceAndGameIntoLogin()
     {
         GameObject early = StartGame();

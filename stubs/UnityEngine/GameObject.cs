@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): GameObject and Component. AddComponent attaches the
-// component before its constructor runs, fills null serialisable fields as Unity's serialiser
-// does, then sends Awake and OnEnable when the object is active.
+// component before its constructor runs (which may not call FindObjectOfType, as in Unity), fills
+// null serialisable fields as Unity's serialiser does, then sends Awake and OnEnable when the
+// object is active.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,6 +18,8 @@ namespace UnityEngine
         internal bool activeSelfFlag = true;
         internal bool keptOnLoad;
         internal readonly bool isAsset;
+        /// <summary>How many component constructors are running.</summary>
+        internal static int constructing;
         public int layer;
         public string tag = "Untagged";
 
@@ -78,7 +81,9 @@ namespace UnityEngine
             var c = (Component)FormatterServices.GetUninitializedObject(type);
             c.gameObject = this;
             if (!rect) components.Add(c);
-            type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(c, null);
+            constructing++;
+            try { type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(c, null); }
+            finally { constructing--; }
             if (rect)
             {
                 ((Transform)c).Replace(transform);

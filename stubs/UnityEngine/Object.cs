@@ -43,6 +43,8 @@ namespace UnityEngine
 
         public static Object FindObjectOfType(Type type)
         {
+            if (GameObject.constructing > 0)
+                throw new InvalidOperationException("FindObjectOfType is not allowed to be called from a MonoBehaviour constructor (or instance field initializer), call it in Awake or Start instead.");
             foreach (var go in Engine.SceneObjects())
                 if (go.activeInHierarchy)
                     foreach (var c in go.components)
