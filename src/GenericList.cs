@@ -40,8 +40,8 @@ public class TypeItem
 public class GenericList
 {
     /// <summary>
-    /// Not serialized by Unity. It is rebuilt in the constructor so that typeIndex can pick the
-    /// matching typed list.
+    /// Not serialized by Unity. It is rebuilt in the constructor, and again in GetItem because
+    /// deserializing replaces the typed lists, so that typeIndex can pick the matching typed list.
     /// </summary>
     public List<IList> dataList;
 
@@ -76,6 +76,7 @@ public class GenericList
     public object[] GetItem(int index)
     {
         TypeItem item = this.itemList[index];
+        this.dataList = new List<IList>() { intList, stringList, curveList, gameObjectList, gameComponent };
         // Throws if typeIndex or index is out of range for the stored lists.
         object value = (dataList[item.typeIndex])[item.index];
         return new object[] { item.name, value }; ;

@@ -75,7 +75,7 @@ public class MainSceneMgr : Singleton<MainSceneMgr>
 	{
 		//要减掉手滑动超出范围产生的误差
 		Vector3 swipeVec = new Vector3(gesture.swipeVector.x, gesture.swipeVector.y, 0f) - GapVec;
-		GapVec = new Vector3(Screen.width * 0.5f, Screen.height * 0.5f);
+		GapVec = Vector3.zero;
 		if (!IsInRectArea(new List<Vector3>()
 			{
 				new Vector3(0, Screen.height),
@@ -85,6 +85,11 @@ public class MainSceneMgr : Singleton<MainSceneMgr>
 		{
 			GapVec = new Vector3(gesture.deltaPositionVector2.x, gesture.deltaPositionVector2.y);
 			return;
+		}
+		//没有终点时从摄像机当前位置出发
+		if (CurPos == Vector3.zero)
+		{
+			CurPos = CameraTran.position;
 		}
 		CurPos += new Vector3(0, swipeVec.y * SpeedSwipe, 0);
 	}

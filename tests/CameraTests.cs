@@ -104,6 +104,16 @@ public class CameraTests : GameTest
     }
 
     [Fact]
+    public void MainSceneSwipeMovesTheTargetFromTheCameraByEachSwipe()
+    {
+        var mgr = Manager<MainSceneMgr>(new Vector3(0, 10, 0));
+        EasyTouch.Raise(EasyTouch.EvtType.On_Swipe, Swipe(0, 1));
+        Assert.Equal(new Vector3(0, 10 + 75, 0), mgr.CurPos);
+        EasyTouch.Raise(EasyTouch.EvtType.On_Swipe, Swipe(0, 1));
+        Assert.Equal(new Vector3(0, 10 + 150, 0), mgr.CurPos);
+    }
+
+    [Fact]
     public void PinchChangesTheFieldOfViewWithin30To80()
     {
         Manager<MainSceneMgr>(Vector3.zero);

@@ -36,6 +36,8 @@ public class ExtensionToolTests : EngineTest
         Assert.Null("".ToArray<int>(','));
         Assert.Equal(new Vector3(1, 2, 0), "1,2".ToVector3(','));
         Assert.Equal(Vector3.zero, "1.2".ToVector3('.'));
+        Assert.Equal(Vector3.zero, "".ToVector3(','));
+        Assert.Equal(new Color(), ((string)null).ToColor(','));
         Assert.Equal(new[] { new Vector3(1, 2, 3), new Vector3(4, 5, 0) }, "1,2,3;4,5".ToArray(';', ','));
         Assert.Equal(LogType.Warning, "Warning".ToEnum<LogType>());
         Assert.Equal(LogType.Error, "warning".ToEnum<LogType>());
@@ -49,6 +51,9 @@ public class ExtensionToolTests : EngineTest
     {
         Assert.Equal("3.00", 2.996f.SetPrecisionToString(0.01f));
         Assert.Equal("3.14", 3.14159f.SetPrecisionToString(0.01f));
+        Assert.Equal("1.05", 1.046f.SetPrecisionToString(0.01f));
+        Assert.Equal("-3.00", (-2.996f).SetPrecisionToString(0.01f));
+        Assert.Equal("-1.00", (-0.996f).SetPrecisionToString(0.01f));
         Assert.Equal("1.500", 1.5f.SetPrecisionToString(0.001f));
         Assert.Equal("4.00", 4f.SetPrecisionToString(0.01f));
         Assert.Equal("10", 12.9f.SetPrecisionToString(5));

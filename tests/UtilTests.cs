@@ -108,5 +108,9 @@ public class UtilTests : EngineTest
         Assert.Equal(typeof(Component), list.itemList[3].type);
         Assert.Equal("Comp", list.itemList[3].typeName);
         Assert.Throws<ArgumentOutOfRangeException>(() => list.GetItem(4));
+
+        // Loading the asset replaces the typed lists that the constructor made.
+        list.intList = new List<int> { 8 };
+        Assert.Equal(new object[] { "hp", 8 }, list.GetItem(0));
     }
 }

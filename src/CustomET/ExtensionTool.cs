@@ -185,7 +185,8 @@ namespace CustomET
             while ((tran = tran.parent) != null)
             {
                 T result = tran.GetComponent<T>();
-                if (result != null)
+                // Equals(null) also catches the placeholder the editor gives for a missing component.
+                if (result != null && !result.Equals(null))
                 {
                     return result;
                 }
@@ -840,7 +841,7 @@ namespace CustomET
             // components default to 0 and anything past the third is ignored, e.g. "1,2" gives (1,
             // 2, 0).
             if (split.CompareTo('.') == 0) { LogError("the char \".\" cannot be split."); return new Vector3(); }
-            string[] strArray = ToArray<string>(str, split);
+            string[] strArray = ToArray<string>(str, split) ?? new string[0];
             float x = strArray.Length > 0 ? ToFloat(strArray[0]) : 0f;
             float y = strArray.Length > 1 ? ToFloat(strArray[1]) : 0f;
             float z = strArray.Length > 2 ? ToFloat(strArray[2]) : 0f;
@@ -872,7 +873,7 @@ namespace CustomET
             // Components are on a 0–255 scale and are divided by 255. A missing alpha gives 0, so
             // "255,0,0" is red with zero alpha. "255,128,0,255" gives (1, about 0.502, 0, 1).
             if (split.CompareTo('.') == 0) { LogError("the char \".\" cannot be split."); return new Color(); }
-            string[] strArray = ToArray<string>(str, split);
+            string[] strArray = ToArray<string>(str, split) ?? new string[0];
             float r = strArray.Length > 0 ? ToFloat(strArray[0]) : 0f;
             float g = strArray.Length > 1 ? ToFloat(strArray[1]) : 0f;
             float b = strArray.Length > 2 ? ToFloat(strArray[2]) : 0f;
@@ -993,17 +994,18 @@ namespace CustomET
                 {
                     // This rounds half up on the first dropped digit. With two places, 3.14159
                     // gives "3.14". 2.996 gives 99 + 1 = 100, which is wider than two digits, so
-                    // the leading 1 is carried into the integer part: "3.00".
+                    // the leading 1 is carried into the integer part, away from zero: "3.00", and
+                    // -2.996 gives "-3.00".
                     if (tempStrs[1].Length > precisionStr[1].Length)
                     {
                         if (tempStrs[1].ToCharArray()[precisionStr[1].Length] >= '5')
                         {
                             int t = int.Parse(tempStrs[1].Substring(0, precisionStr[1].Length)) + 1;
-                            tempStrs[1] = t.ToString();
+                            tempStrs[1] = t.ToString().PadLeft(precisionStr[1].Length, '0');
                             if (tempStrs[1].Length > precisionStr[1].Length)
                             {
                                 tempStrs[1] = tempStrs[1].Substring(1);
-                                tempStrs[0] = (int.Parse(tempStrs[0]) + 1).ToString();
+                                tempStrs[0] = tempStrs[0].StartsWith("-") ? (int.Parse(tempStrs[0]) - 1).ToString() : (int.Parse(tempStrs[0]) + 1).ToString();
                             }
                         }
                         else
