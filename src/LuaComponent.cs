@@ -16,6 +16,7 @@ public class LuaComponent : MonoBehaviour
         // The class table is passed as the first argument, so "new" is called as a method and
         // receives self.
         LuaTable table = func.Invoke<LuaTable, LuaTable>(tableClass); ;
+        func.Dispose();
         if (table == null)
             return null;
         LuaComponent comp = go.AddComponent<LuaComponent>();
@@ -29,8 +30,13 @@ public class LuaComponent : MonoBehaviour
         foreach (LuaComponent comp in go.GetComponents<LuaComponent>())
         {
             // Matches by comparing the string form of the instance's metatable with the class
-            // table's string.
-            if (table.ToString() == comp.table.GetMetaTable().ToString())
+            // table's string. A copy or a component added without Add has no table.
+            if (comp.table == null)
+                continue;
+            LuaTable meta = comp.table.GetMetaTable();
+            bool found = table.ToString() == meta.ToString();
+            meta.Dispose();
+            if (found)
                 return comp.table;
         }
         return null;
@@ -79,7 +85,8 @@ public class LuaComponent : MonoBehaviour
         CallLuaFunction("OnDestroy", this.table);
         // The table is nulled after Dispose so any later callbacks return early instead of
         // touching a freed reference.
-        this.table.Dispose();
+        if (this.table != null)
+            this.table.Dispose();
         this.table = null;
     }
     void CallLuaFunction(string funcName, LuaTable tab)

@@ -202,6 +202,7 @@ using AssetBundles;
         if (run != null)
         {
             run.Call(args);
+            run.Dispose();
         }
     }
 
@@ -281,13 +282,12 @@ using AssetBundles;
                             }
                         default:
                             {
-                                // The function object is not disposed here, so each call leaves
-                                // one more reference.
                                 LuaFunc.LazyCall(args);
 
                                 break;
                             }
                     }
+                    LuaFunc.Dispose();
                 }
             }
         }
@@ -393,7 +393,9 @@ using AssetBundles;
 
                 if (LuaFunc != null)
                 {
-                    return LuaFunc.LazyCall(args);
+                    object[] result = LuaFunc.LazyCall(args);
+                    LuaFunc.Dispose();
+                    return result;
                 }
             }
             return null;
@@ -449,6 +451,7 @@ using AssetBundles;
                 levelFinishedFunc.Push(scene.buildIndex);
                 levelFinishedFunc.PCall();
                 levelFinishedFunc.EndPCall();
+                levelFinishedFunc.Dispose();
             }
 
             if (lua != null)

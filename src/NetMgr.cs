@@ -167,6 +167,7 @@ public class NetMgr : Singleton<NetMgr>
             HeartThread.Abort();
         }
         OffLine = false;
+        LastHeartbeatTime = -1;
         HeartThread = new Thread(new ThreadStart(Heartbeat));
         HeartThread.IsBackground = true;
         HeartThread.Start();

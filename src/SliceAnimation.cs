@@ -111,8 +111,9 @@ using UnityEngine;
                     }
                     catch (Exception e)
                     {
-                        // A Lua exception stops the frame loop early. The following yield only
-                        // waits one frame, and the next-animation and loop steps still run.
+                        // A Lua exception is logged and stops the frame loop early. The following
+                        // yield only waits one frame, and the next-animation and loop steps still run.
+                        Debug.LogException(e);
                         abnormal = true;
                         break;
                     }

@@ -37,9 +37,19 @@ public class LuaComponentTests : LuaTest
 
         Engine.Frame();
         go.SendMessage("OnSpawn");
+
+        // A copy has the component without its table: it is not found and is destroyed quietly.
+        var errors = new List<string>();
+        Application.LogCallback onError = (text, trace, type) => { if (type == LogType.Exception) errors.Add(text); };
+        Application.logMessageReceived += onError;
+        GameObject copy = Object.Instantiate(go);
+        Assert.Null(LuaComponent.Get(copy, lua.GetTable("Hero")));
+        Object.Destroy(copy);
         go.SetActive(false);
         Object.Destroy(go);
         Engine.Frame();
+        Application.logMessageReceived -= onError;
+        Assert.Empty(errors);
         Assert.Equal("Awake,OnEnable,Start,OnSpawn,OnDisable,OnDestroy", Calls());
         Assert.Null(LuaComponent.Add(new GameObject("x"), lua.GetTable("calls")));
     }
