@@ -145,6 +145,12 @@ public class ResMgr : Singleton<ResMgr>
 			// the first the way the sync path does.
 			LoadAssetBundleAsync(abName, (ab) =>
 			{
+				// A bundle that did not load releases the callback uncalled, as CacheLoad does.
+				if (ab == null)
+				{
+					func.Dispose();
+					return;
+				}
 				print(ab.name);
 				Object[] newobjs = ab.LoadAssetWithSubAssets(resName, type);
 				func.Call(newobjs);

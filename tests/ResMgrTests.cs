@@ -36,8 +36,9 @@ public class ResMgrTests : GameTest
         ResMgr.Instance.CacheLoad("weapons", "Sword", typeof(TextAsset), lua.GetFunction("onLoad"));
         Engine.Frame();
         ResMgr.Instance.CacheLoad("weapons", "Sword", typeof(TextAsset), lua.GetFunction("onLoad"));
+        ResMgr.Instance.LoadSubs("weapons", "icons", typeof(Sprite), lua.GetFunction("onLoad"));
         Engine.Frame();
-        Assert.Equal(2, logs.FindAll(l => l == "请核查资源列表是否正确 request is null：weapons").Count);
+        Assert.Equal(3, logs.FindAll(l => l == "请核查资源列表是否正确 request is null：weapons").Count);
         Assert.DoesNotContain(logs, l => l.Contains("Exception"));
     }
 
