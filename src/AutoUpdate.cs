@@ -307,12 +307,8 @@ public class AutoUpdate : MonoBehaviour
                         {
                             print("###### Warning--ReDownload AB：" + curabName);
                             curDownCount--;
+                            // It stays on abNameList, so the loop waits for the retry.
                             downListQue.Enqueue(curabName);
-
-                            if (!abNameList.Contains(curabName))
-                            {
-                                abNameList.Add(curabName);
-                            }
                         }
                     }
                 }, isUnload:true);
