@@ -77,24 +77,24 @@ public class GameObjectUtilWrap
 		int result;
 		try
 		{
-			int num = LuaInterface.LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaInterface.LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
-				GameObject gameObject = (GameObject)LuaInterface.ToLua.CheckObject(L, 1, typeof(GameObject));
-				GameObject gameObject2 = (GameObject)LuaInterface.ToLua.CheckObject(L, 2, typeof(GameObject));
+				GameObject parent = (GameObject)LuaInterface.ToLua.CheckObject(L, 1, typeof(GameObject));
+				GameObject prefab = (GameObject)LuaInterface.ToLua.CheckObject(L, 2, typeof(GameObject));
 				// The two-argument form passes a null name, so naming is left to
 				// GameObjectUtil.AddChildToParent.
-				GameObject gameObject3 = GameObjectUtil.AddChildToParent(gameObject, gameObject2, null);
-				LuaInterface.ToLua.PushSealed(L, gameObject3);
+				GameObject o = GameObjectUtil.AddChildToParent(parent, prefab, null);
+				LuaInterface.ToLua.PushSealed(L, o);
 				result = 1;
 			}
-			else if (num == 3)
+			else if (count == 3)
 			{
-				GameObject gameObject4 = (GameObject)LuaInterface.ToLua.CheckObject(L, 1, typeof(GameObject));
-				GameObject gameObject5 = (GameObject)LuaInterface.ToLua.CheckObject(L, 2, typeof(GameObject));
+				GameObject parent = (GameObject)LuaInterface.ToLua.CheckObject(L, 1, typeof(GameObject));
+				GameObject prefab = (GameObject)LuaInterface.ToLua.CheckObject(L, 2, typeof(GameObject));
 				string name = LuaInterface.ToLua.CheckString(L, 3);
-				GameObject gameObject6 = GameObjectUtil.AddChildToParent(gameObject4, gameObject5, name);
-				LuaInterface.ToLua.PushSealed(L, gameObject6);
+				GameObject o = GameObjectUtil.AddChildToParent(parent, prefab, name);
+				LuaInterface.ToLua.PushSealed(L, o);
 				result = 1;
 			}
 			else

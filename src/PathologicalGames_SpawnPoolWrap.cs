@@ -171,24 +171,24 @@ public class PathologicalGames_SpawnPoolWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
 				global::UnityEngine.Transform instance = (global::UnityEngine.Transform)ToLua.CheckObject<global::UnityEngine.Transform>(L, 2);
 				spawnPool.Add(instance);
 				result = 0;
 			}
-			else if (num == 5)
+			else if (count == 5)
 			{
-				global::PathologicalGames.SpawnPool spawnPool2 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.Transform instance2 = (global::UnityEngine.Transform)ToLua.CheckObject<global::UnityEngine.Transform>(L, 2);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.Transform instance = (global::UnityEngine.Transform)ToLua.CheckObject<global::UnityEngine.Transform>(L, 2);
 				string prefabName = ToLua.CheckString(L, 3);
 				// luaL_checkboolean raises a Lua error for a non-boolean here, so nil is not read
 				// as false.
 				bool group = LuaDLL.luaL_checkboolean(L, 4);
 				bool dontReparent = LuaDLL.luaL_checkboolean(L, 5);
-				spawnPool2.Add(instance2, prefabName, group, dontReparent);
+				spawnPool.Add(instance, prefabName, group, dontReparent);
 				result = 0;
 			}
 			else
@@ -236,8 +236,8 @@ public class PathologicalGames_SpawnPoolWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2 && TypeChecker.CheckTypes<global::UnityEngine.Transform>(L, 2))
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2 && TypeChecker.CheckTypes<global::UnityEngine.Transform>(L, 2))
 			{
 				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
 				// ToObject is used without a further check because CheckTypes has already accepted
@@ -248,183 +248,183 @@ public class PathologicalGames_SpawnPoolWrap
 				ToLua.Push(L, o);
 				result = 1;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<global::UnityEngine.GameObject>(L, 2))
+			else if (count == 2 && TypeChecker.CheckTypes<global::UnityEngine.GameObject>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool2 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.GameObject prefab2 = (global::UnityEngine.GameObject)ToLua.ToObject(L, 2);
-				global::UnityEngine.Transform o2 = spawnPool2.Spawn(prefab2);
-				ToLua.Push(L, o2);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.GameObject prefab = (global::UnityEngine.GameObject)ToLua.ToObject(L, 2);
+				global::UnityEngine.Transform o = spawnPool.Spawn(prefab);
+				ToLua.Push(L, o);
 				result = 1;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<string>(L, 2))
+			else if (count == 2 && TypeChecker.CheckTypes<string>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool3 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
 				string prefabName = ToLua.ToString(L, 2);
-				global::UnityEngine.Transform o3 = spawnPool3.Spawn(prefabName);
-				ToLua.Push(L, o3);
+				global::UnityEngine.Transform o = spawnPool.Spawn(prefabName);
+				ToLua.Push(L, o);
 				result = 1;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<global::UnityEngine.AudioSource>(L, 2))
+			else if (count == 2 && TypeChecker.CheckTypes<global::UnityEngine.AudioSource>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool4 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.AudioSource prefab3 = (global::UnityEngine.AudioSource)ToLua.ToObject(L, 2);
-				global::UnityEngine.AudioSource audioSource = spawnPool4.Spawn(prefab3);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.AudioSource prefab = (global::UnityEngine.AudioSource)ToLua.ToObject(L, 2);
+				global::UnityEngine.AudioSource audioSource = spawnPool.Spawn(prefab);
 				// AudioSource and ParticleSystem results are pushed with PushSealed under their
 				// own type. Transform results go through Push, so a script gets back the same kind
 				// of object it passed in.
 				ToLua.PushSealed<global::UnityEngine.AudioSource>(L, audioSource);
 				result = 1;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<string, bool>(L, 2))
+			else if (count == 3 && TypeChecker.CheckTypes<string, bool>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool5 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				string prefabName2 = ToLua.ToString(L, 2);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				string prefabName = ToLua.ToString(L, 2);
 				// lua_toboolean is safe here because CheckTypes has already confirmed that slot 3
 				// is a boolean.
 				bool instantiateIfNeeded = LuaDLL.lua_toboolean(L, 3);
-				global::UnityEngine.Transform o4 = spawnPool5.Spawn(prefabName2, instantiateIfNeeded);
-				ToLua.Push(L, o4);
+				global::UnityEngine.Transform o = spawnPool.Spawn(prefabName, instantiateIfNeeded);
+				ToLua.Push(L, o);
 				result = 1;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<global::UnityEngine.Transform, global::UnityEngine.Transform>(L, 2))
+			else if (count == 3 && TypeChecker.CheckTypes<global::UnityEngine.Transform, global::UnityEngine.Transform>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool6 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.Transform prefab4 = (global::UnityEngine.Transform)ToLua.ToObject(L, 2);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.Transform prefab = (global::UnityEngine.Transform)ToLua.ToObject(L, 2);
 				global::UnityEngine.Transform parent = (global::UnityEngine.Transform)ToLua.ToObject(L, 3);
-				global::UnityEngine.Transform o5 = spawnPool6.Spawn(prefab4, parent);
-				ToLua.Push(L, o5);
+				global::UnityEngine.Transform o = spawnPool.Spawn(prefab, parent);
+				ToLua.Push(L, o);
 				result = 1;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<global::UnityEngine.GameObject, global::UnityEngine.Transform>(L, 2))
+			else if (count == 3 && TypeChecker.CheckTypes<global::UnityEngine.GameObject, global::UnityEngine.Transform>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool7 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.GameObject prefab5 = (global::UnityEngine.GameObject)ToLua.ToObject(L, 2);
-				global::UnityEngine.Transform parent2 = (global::UnityEngine.Transform)ToLua.ToObject(L, 3);
-				global::UnityEngine.Transform o6 = spawnPool7.Spawn(prefab5, parent2);
-				ToLua.Push(L, o6);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.GameObject prefab = (global::UnityEngine.GameObject)ToLua.ToObject(L, 2);
+				global::UnityEngine.Transform parent = (global::UnityEngine.Transform)ToLua.ToObject(L, 3);
+				global::UnityEngine.Transform o = spawnPool.Spawn(prefab, parent);
+				ToLua.Push(L, o);
 				result = 1;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<string, global::UnityEngine.Transform>(L, 2))
+			else if (count == 3 && TypeChecker.CheckTypes<string, global::UnityEngine.Transform>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool8 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				string prefabName3 = ToLua.ToString(L, 2);
-				global::UnityEngine.Transform parent3 = (global::UnityEngine.Transform)ToLua.ToObject(L, 3);
-				global::UnityEngine.Transform o7 = spawnPool8.Spawn(prefabName3, parent3);
-				ToLua.Push(L, o7);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				string prefabName = ToLua.ToString(L, 2);
+				global::UnityEngine.Transform parent = (global::UnityEngine.Transform)ToLua.ToObject(L, 3);
+				global::UnityEngine.Transform o = spawnPool.Spawn(prefabName, parent);
+				ToLua.Push(L, o);
 				result = 1;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<global::UnityEngine.AudioSource, global::UnityEngine.Transform>(L, 2))
+			else if (count == 3 && TypeChecker.CheckTypes<global::UnityEngine.AudioSource, global::UnityEngine.Transform>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool9 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.AudioSource prefab6 = (global::UnityEngine.AudioSource)ToLua.ToObject(L, 2);
-				global::UnityEngine.Transform parent4 = (global::UnityEngine.Transform)ToLua.ToObject(L, 3);
-				global::UnityEngine.AudioSource audioSource2 = spawnPool9.Spawn(prefab6, parent4);
-				ToLua.PushSealed<global::UnityEngine.AudioSource>(L, audioSource2);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.AudioSource prefab = (global::UnityEngine.AudioSource)ToLua.ToObject(L, 2);
+				global::UnityEngine.Transform parent = (global::UnityEngine.Transform)ToLua.ToObject(L, 3);
+				global::UnityEngine.AudioSource audioSource = spawnPool.Spawn(prefab, parent);
+				ToLua.PushSealed<global::UnityEngine.AudioSource>(L, audioSource);
 				result = 1;
 			}
-			else if (num == 4 && TypeChecker.CheckTypes<global::UnityEngine.Transform, global::UnityEngine.Vector3, global::UnityEngine.Quaternion>(L, 2))
+			else if (count == 4 && TypeChecker.CheckTypes<global::UnityEngine.Transform, global::UnityEngine.Vector3, global::UnityEngine.Quaternion>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool10 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.Transform prefab7 = (global::UnityEngine.Transform)ToLua.ToObject(L, 2);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.Transform prefab = (global::UnityEngine.Transform)ToLua.ToObject(L, 2);
 				Vector3 pos = ToLua.ToVector3(L, 3);
 				Quaternion rot = ToLua.ToQuaternion(L, 4);
-				global::UnityEngine.Transform o8 = spawnPool10.Spawn(prefab7, pos, rot);
-				ToLua.Push(L, o8);
+				global::UnityEngine.Transform o = spawnPool.Spawn(prefab, pos, rot);
+				ToLua.Push(L, o);
 				result = 1;
 			}
-			else if (num == 4 && TypeChecker.CheckTypes<global::UnityEngine.GameObject, global::UnityEngine.Vector3, global::UnityEngine.Quaternion>(L, 2))
+			else if (count == 4 && TypeChecker.CheckTypes<global::UnityEngine.GameObject, global::UnityEngine.Vector3, global::UnityEngine.Quaternion>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool11 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.GameObject prefab8 = (global::UnityEngine.GameObject)ToLua.ToObject(L, 2);
-				Vector3 pos2 = ToLua.ToVector3(L, 3);
-				Quaternion rot2 = ToLua.ToQuaternion(L, 4);
-				global::UnityEngine.Transform o9 = spawnPool11.Spawn(prefab8, pos2, rot2);
-				ToLua.Push(L, o9);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.GameObject prefab = (global::UnityEngine.GameObject)ToLua.ToObject(L, 2);
+				Vector3 pos = ToLua.ToVector3(L, 3);
+				Quaternion rot = ToLua.ToQuaternion(L, 4);
+				global::UnityEngine.Transform o = spawnPool.Spawn(prefab, pos, rot);
+				ToLua.Push(L, o);
 				result = 1;
 			}
-			else if (num == 4 && TypeChecker.CheckTypes<global::UnityEngine.ParticleSystem, global::UnityEngine.Vector3, global::UnityEngine.Quaternion>(L, 2))
+			else if (count == 4 && TypeChecker.CheckTypes<global::UnityEngine.ParticleSystem, global::UnityEngine.Vector3, global::UnityEngine.Quaternion>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool12 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.ParticleSystem prefab9 = (global::UnityEngine.ParticleSystem)ToLua.ToObject(L, 2);
-				Vector3 pos3 = ToLua.ToVector3(L, 3);
-				Quaternion rot3 = ToLua.ToQuaternion(L, 4);
-				global::UnityEngine.ParticleSystem particleSystem = spawnPool12.Spawn(prefab9, pos3, rot3);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.ParticleSystem prefab = (global::UnityEngine.ParticleSystem)ToLua.ToObject(L, 2);
+				Vector3 pos = ToLua.ToVector3(L, 3);
+				Quaternion rot = ToLua.ToQuaternion(L, 4);
+				global::UnityEngine.ParticleSystem particleSystem = spawnPool.Spawn(prefab, pos, rot);
 				ToLua.PushSealed<global::UnityEngine.ParticleSystem>(L, particleSystem);
 				result = 1;
 			}
-			else if (num == 4 && TypeChecker.CheckTypes<string, global::UnityEngine.Vector3, global::UnityEngine.Quaternion>(L, 2))
+			else if (count == 4 && TypeChecker.CheckTypes<string, global::UnityEngine.Vector3, global::UnityEngine.Quaternion>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool13 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				string prefabName4 = ToLua.ToString(L, 2);
-				Vector3 pos4 = ToLua.ToVector3(L, 3);
-				Quaternion rot4 = ToLua.ToQuaternion(L, 4);
-				global::UnityEngine.Transform o10 = spawnPool13.Spawn(prefabName4, pos4, rot4);
-				ToLua.Push(L, o10);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				string prefabName = ToLua.ToString(L, 2);
+				Vector3 pos = ToLua.ToVector3(L, 3);
+				Quaternion rot = ToLua.ToQuaternion(L, 4);
+				global::UnityEngine.Transform o = spawnPool.Spawn(prefabName, pos, rot);
+				ToLua.Push(L, o);
 				result = 1;
 			}
-			else if (num == 4 && TypeChecker.CheckTypes<global::UnityEngine.AudioSource, global::UnityEngine.Vector3, global::UnityEngine.Quaternion>(L, 2))
+			else if (count == 4 && TypeChecker.CheckTypes<global::UnityEngine.AudioSource, global::UnityEngine.Vector3, global::UnityEngine.Quaternion>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool14 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.AudioSource prefab10 = (global::UnityEngine.AudioSource)ToLua.ToObject(L, 2);
-				Vector3 pos5 = ToLua.ToVector3(L, 3);
-				Quaternion rot5 = ToLua.ToQuaternion(L, 4);
-				global::UnityEngine.AudioSource audioSource3 = spawnPool14.Spawn(prefab10, pos5, rot5);
-				ToLua.PushSealed<global::UnityEngine.AudioSource>(L, audioSource3);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.AudioSource prefab = (global::UnityEngine.AudioSource)ToLua.ToObject(L, 2);
+				Vector3 pos = ToLua.ToVector3(L, 3);
+				Quaternion rot = ToLua.ToQuaternion(L, 4);
+				global::UnityEngine.AudioSource audioSource = spawnPool.Spawn(prefab, pos, rot);
+				ToLua.PushSealed<global::UnityEngine.AudioSource>(L, audioSource);
 				result = 1;
 			}
-			else if (num == 5 && TypeChecker.CheckTypes<global::UnityEngine.AudioSource, global::UnityEngine.Vector3, global::UnityEngine.Quaternion, global::UnityEngine.Transform>(L, 2))
+			else if (count == 5 && TypeChecker.CheckTypes<global::UnityEngine.AudioSource, global::UnityEngine.Vector3, global::UnityEngine.Quaternion, global::UnityEngine.Transform>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool15 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.AudioSource prefab11 = (global::UnityEngine.AudioSource)ToLua.ToObject(L, 2);
-				Vector3 pos6 = ToLua.ToVector3(L, 3);
-				Quaternion rot6 = ToLua.ToQuaternion(L, 4);
-				global::UnityEngine.Transform parent5 = (global::UnityEngine.Transform)ToLua.ToObject(L, 5);
-				global::UnityEngine.AudioSource audioSource4 = spawnPool15.Spawn(prefab11, pos6, rot6, parent5);
-				ToLua.PushSealed<global::UnityEngine.AudioSource>(L, audioSource4);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.AudioSource prefab = (global::UnityEngine.AudioSource)ToLua.ToObject(L, 2);
+				Vector3 pos = ToLua.ToVector3(L, 3);
+				Quaternion rot = ToLua.ToQuaternion(L, 4);
+				global::UnityEngine.Transform parent = (global::UnityEngine.Transform)ToLua.ToObject(L, 5);
+				global::UnityEngine.AudioSource audioSource = spawnPool.Spawn(prefab, pos, rot, parent);
+				ToLua.PushSealed<global::UnityEngine.AudioSource>(L, audioSource);
 				result = 1;
 			}
-			else if (num == 5 && TypeChecker.CheckTypes<global::UnityEngine.Transform, global::UnityEngine.Vector3, global::UnityEngine.Quaternion, global::UnityEngine.Transform>(L, 2))
+			else if (count == 5 && TypeChecker.CheckTypes<global::UnityEngine.Transform, global::UnityEngine.Vector3, global::UnityEngine.Quaternion, global::UnityEngine.Transform>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool16 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.Transform prefab12 = (global::UnityEngine.Transform)ToLua.ToObject(L, 2);
-				Vector3 pos7 = ToLua.ToVector3(L, 3);
-				Quaternion rot7 = ToLua.ToQuaternion(L, 4);
-				global::UnityEngine.Transform parent6 = (global::UnityEngine.Transform)ToLua.ToObject(L, 5);
-				global::UnityEngine.Transform o11 = spawnPool16.Spawn(prefab12, pos7, rot7, parent6);
-				ToLua.Push(L, o11);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.Transform prefab = (global::UnityEngine.Transform)ToLua.ToObject(L, 2);
+				Vector3 pos = ToLua.ToVector3(L, 3);
+				Quaternion rot = ToLua.ToQuaternion(L, 4);
+				global::UnityEngine.Transform parent = (global::UnityEngine.Transform)ToLua.ToObject(L, 5);
+				global::UnityEngine.Transform o = spawnPool.Spawn(prefab, pos, rot, parent);
+				ToLua.Push(L, o);
 				result = 1;
 			}
-			else if (num == 5 && TypeChecker.CheckTypes<global::UnityEngine.GameObject, global::UnityEngine.Vector3, global::UnityEngine.Quaternion, global::UnityEngine.Transform>(L, 2))
+			else if (count == 5 && TypeChecker.CheckTypes<global::UnityEngine.GameObject, global::UnityEngine.Vector3, global::UnityEngine.Quaternion, global::UnityEngine.Transform>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool17 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.GameObject prefab13 = (global::UnityEngine.GameObject)ToLua.ToObject(L, 2);
-				Vector3 pos8 = ToLua.ToVector3(L, 3);
-				Quaternion rot8 = ToLua.ToQuaternion(L, 4);
-				global::UnityEngine.Transform parent7 = (global::UnityEngine.Transform)ToLua.ToObject(L, 5);
-				global::UnityEngine.Transform o12 = spawnPool17.Spawn(prefab13, pos8, rot8, parent7);
-				ToLua.Push(L, o12);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.GameObject prefab = (global::UnityEngine.GameObject)ToLua.ToObject(L, 2);
+				Vector3 pos = ToLua.ToVector3(L, 3);
+				Quaternion rot = ToLua.ToQuaternion(L, 4);
+				global::UnityEngine.Transform parent = (global::UnityEngine.Transform)ToLua.ToObject(L, 5);
+				global::UnityEngine.Transform o = spawnPool.Spawn(prefab, pos, rot, parent);
+				ToLua.Push(L, o);
 				result = 1;
 			}
-			else if (num == 5 && TypeChecker.CheckTypes<string, global::UnityEngine.Vector3, global::UnityEngine.Quaternion, global::UnityEngine.Transform>(L, 2))
+			else if (count == 5 && TypeChecker.CheckTypes<string, global::UnityEngine.Vector3, global::UnityEngine.Quaternion, global::UnityEngine.Transform>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool18 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				string prefabName5 = ToLua.ToString(L, 2);
-				Vector3 pos9 = ToLua.ToVector3(L, 3);
-				Quaternion rot9 = ToLua.ToQuaternion(L, 4);
-				global::UnityEngine.Transform parent8 = (global::UnityEngine.Transform)ToLua.ToObject(L, 5);
-				global::UnityEngine.Transform o13 = spawnPool18.Spawn(prefabName5, pos9, rot9, parent8);
-				ToLua.Push(L, o13);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				string prefabName = ToLua.ToString(L, 2);
+				Vector3 pos = ToLua.ToVector3(L, 3);
+				Quaternion rot = ToLua.ToQuaternion(L, 4);
+				global::UnityEngine.Transform parent = (global::UnityEngine.Transform)ToLua.ToObject(L, 5);
+				global::UnityEngine.Transform o = spawnPool.Spawn(prefabName, pos, rot, parent);
+				ToLua.Push(L, o);
 				result = 1;
 			}
-			else if (num == 5 && TypeChecker.CheckTypes<global::UnityEngine.ParticleSystem, global::UnityEngine.Vector3, global::UnityEngine.Quaternion, global::UnityEngine.Transform>(L, 2))
+			else if (count == 5 && TypeChecker.CheckTypes<global::UnityEngine.ParticleSystem, global::UnityEngine.Vector3, global::UnityEngine.Quaternion, global::UnityEngine.Transform>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool19 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.ParticleSystem prefab14 = (global::UnityEngine.ParticleSystem)ToLua.ToObject(L, 2);
-				Vector3 pos10 = ToLua.ToVector3(L, 3);
-				Quaternion rot10 = ToLua.ToQuaternion(L, 4);
-				global::UnityEngine.Transform parent9 = (global::UnityEngine.Transform)ToLua.ToObject(L, 5);
-				global::UnityEngine.ParticleSystem particleSystem2 = spawnPool19.Spawn(prefab14, pos10, rot10, parent9);
-				ToLua.PushSealed<global::UnityEngine.ParticleSystem>(L, particleSystem2);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.ParticleSystem prefab = (global::UnityEngine.ParticleSystem)ToLua.ToObject(L, 2);
+				Vector3 pos = ToLua.ToVector3(L, 3);
+				Quaternion rot = ToLua.ToQuaternion(L, 4);
+				global::UnityEngine.Transform parent = (global::UnityEngine.Transform)ToLua.ToObject(L, 5);
+				global::UnityEngine.ParticleSystem particleSystem = spawnPool.Spawn(prefab, pos, rot, parent);
+				ToLua.PushSealed<global::UnityEngine.ParticleSystem>(L, particleSystem);
 				result = 1;
 			}
 			else
@@ -452,39 +452,39 @@ public class PathologicalGames_SpawnPoolWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
 				global::UnityEngine.Transform instance = (global::UnityEngine.Transform)ToLua.CheckObject<global::UnityEngine.Transform>(L, 2);
 				spawnPool.Despawn(instance);
 				result = 0;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<float>(L, 3))
+			else if (count == 3 && TypeChecker.CheckTypes<float>(L, 3))
 			{
-				global::PathologicalGames.SpawnPool spawnPool2 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.Transform instance2 = (global::UnityEngine.Transform)ToLua.CheckObject<global::UnityEngine.Transform>(L, 2);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.Transform instance = (global::UnityEngine.Transform)ToLua.CheckObject<global::UnityEngine.Transform>(L, 2);
 				// The value is narrowed from Lua's double to float. For example, 0.1 becomes about
 				// 0.1000000015.
 				float seconds = (float)LuaDLL.lua_tonumber(L, 3);
-				spawnPool2.Despawn(instance2, seconds);
+				spawnPool.Despawn(instance, seconds);
 				result = 0;
 			}
-			else if (num == 3 && TypeChecker.CheckTypes<global::UnityEngine.Transform>(L, 3))
+			else if (count == 3 && TypeChecker.CheckTypes<global::UnityEngine.Transform>(L, 3))
 			{
-				global::PathologicalGames.SpawnPool spawnPool3 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
 				global::UnityEngine.Transform xform = (global::UnityEngine.Transform)ToLua.CheckObject<global::UnityEngine.Transform>(L, 2);
 				global::UnityEngine.Transform parent = (global::UnityEngine.Transform)ToLua.ToObject(L, 3);
-				spawnPool3.Despawn(xform, parent);
+				spawnPool.Despawn(xform, parent);
 				result = 0;
 			}
-			else if (num == 4)
+			else if (count == 4)
 			{
-				global::PathologicalGames.SpawnPool spawnPool4 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.Transform xform2 = (global::UnityEngine.Transform)ToLua.CheckObject<global::UnityEngine.Transform>(L, 2);
-				float seconds2 = (float)LuaDLL.luaL_checknumber(L, 3);
-				global::UnityEngine.Transform parent2 = (global::UnityEngine.Transform)ToLua.CheckObject<global::UnityEngine.Transform>(L, 4);
-				spawnPool4.Despawn(xform2, seconds2, parent2);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.Transform xform = (global::UnityEngine.Transform)ToLua.CheckObject<global::UnityEngine.Transform>(L, 2);
+				float seconds = (float)LuaDLL.luaL_checknumber(L, 3);
+				global::UnityEngine.Transform parent = (global::UnityEngine.Transform)ToLua.CheckObject<global::UnityEngine.Transform>(L, 4);
+				spawnPool.Despawn(xform, seconds, parent);
 				result = 0;
 			}
 			else
@@ -553,8 +553,8 @@ public class PathologicalGames_SpawnPoolWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2 && TypeChecker.CheckTypes<global::UnityEngine.Transform>(L, 2))
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2 && TypeChecker.CheckTypes<global::UnityEngine.Transform>(L, 2))
 			{
 				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
 				global::UnityEngine.Transform prefab = (global::UnityEngine.Transform)ToLua.ToObject(L, 2);
@@ -562,12 +562,12 @@ public class PathologicalGames_SpawnPoolWrap
 				ToLua.PushObject(L, prefabPool);
 				result = 1;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<global::UnityEngine.GameObject>(L, 2))
+			else if (count == 2 && TypeChecker.CheckTypes<global::UnityEngine.GameObject>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool2 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.GameObject prefab2 = (global::UnityEngine.GameObject)ToLua.ToObject(L, 2);
-				global::PathologicalGames.PrefabPool prefabPool2 = spawnPool2.GetPrefabPool(prefab2);
-				ToLua.PushObject(L, prefabPool2);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.GameObject prefab = (global::UnityEngine.GameObject)ToLua.ToObject(L, 2);
+				global::PathologicalGames.PrefabPool prefabPool = spawnPool.GetPrefabPool(prefab);
+				ToLua.PushObject(L, prefabPool);
 				result = 1;
 			}
 			else
@@ -592,8 +592,8 @@ public class PathologicalGames_SpawnPoolWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2 && TypeChecker.CheckTypes<global::UnityEngine.Transform>(L, 2))
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2 && TypeChecker.CheckTypes<global::UnityEngine.Transform>(L, 2))
 			{
 				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
 				global::UnityEngine.Transform prefab = (global::UnityEngine.Transform)ToLua.ToObject(L, 2);
@@ -601,11 +601,11 @@ public class PathologicalGames_SpawnPoolWrap
 				ToLua.Push(L, o);
 				result = 1;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<global::UnityEngine.GameObject>(L, 2))
+			else if (count == 2 && TypeChecker.CheckTypes<global::UnityEngine.GameObject>(L, 2))
 			{
-				global::PathologicalGames.SpawnPool spawnPool2 = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
-				global::UnityEngine.GameObject prefab2 = (global::UnityEngine.GameObject)ToLua.ToObject(L, 2);
-				global::UnityEngine.GameObject gameObject = spawnPool2.GetPrefab(prefab2);
+				global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
+				global::UnityEngine.GameObject prefab = (global::UnityEngine.GameObject)ToLua.ToObject(L, 2);
+				global::UnityEngine.GameObject gameObject = spawnPool.GetPrefab(prefab);
 				ToLua.PushSealed<global::UnityEngine.GameObject>(L, gameObject);
 				result = 1;
 			}
@@ -768,8 +768,8 @@ public class PathologicalGames_SpawnPoolWrap
 			global::PathologicalGames.SpawnPool spawnPool = (global::PathologicalGames.SpawnPool)ToLua.CheckObject(L, 1, typeof(global::PathologicalGames.SpawnPool));
 			global::UnityEngine.Transform item = (global::UnityEngine.Transform)ToLua.CheckObject<global::UnityEngine.Transform>(L, 2);
 			// IndexOf's result is pushed as an integer with no shift by one.
-			int num = spawnPool.IndexOf(item);
-			LuaDLL.lua_pushinteger(L, num);
+			int count = spawnPool.IndexOf(item);
+			LuaDLL.lua_pushinteger(L, count);
 			result = 1;
 		}
 		catch (Exception e)
@@ -1033,10 +1033,10 @@ public class PathologicalGames_SpawnPoolWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			float n = ((global::PathologicalGames.SpawnPool)obj).maxParticleDespawnTime;
+			float maxParticleDespawnTime = ((global::PathologicalGames.SpawnPool)obj).maxParticleDespawnTime;
 			// Widening float to double is exact. Setting the value from Lua narrows it back to
 			// float.
-			LuaDLL.lua_pushnumber(L, (double)n);
+			LuaDLL.lua_pushnumber(L, maxParticleDespawnTime);
 			result = 1;
 		}
 		catch (Exception e)

@@ -28,12 +28,12 @@ public class PostEffectBaseWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object obj = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object obj2 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
 			// UnityEngine.Object's == operator is used, so a destroyed object compares equal to
 			// nil.
-			bool b = obj == obj2;
-			LuaDLL.lua_pushboolean(L, b);
+			bool o = arg0 == arg1;
+			LuaDLL.lua_pushboolean(L, o);
 			result = 1;
 		}
 		catch (Exception e)

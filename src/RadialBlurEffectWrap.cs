@@ -24,11 +24,11 @@ public class RadialBlurEffectWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object obj = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object obj2 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
 			// Uses UnityEngine.Object's ==, so a destroyed effect compares equal to nil.
-			bool b = obj == obj2;
-			LuaDLL.lua_pushboolean(L, b);
+			bool o = arg0 == arg1;
+			LuaDLL.lua_pushboolean(L, o);
 			result = 1;
 		}
 		catch (Exception e)
@@ -48,9 +48,9 @@ public class RadialBlurEffectWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			float d = ((RadialBlurEffect)obj).blurFactor;
+			float blurFactor = ((RadialBlurEffect)obj).blurFactor;
 			// Lua numbers are doubles, so widening the float loses nothing.
-			LuaDLL.lua_pushnumber(L, (double)d);
+			LuaDLL.lua_pushnumber(L, blurFactor);
 			result = 1;
 		}
 		catch (Exception e)
@@ -68,8 +68,8 @@ public class RadialBlurEffectWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			float d = ((RadialBlurEffect)obj).lerpFactor;
-			LuaDLL.lua_pushnumber(L, (double)d);
+			float lerpFactor = ((RadialBlurEffect)obj).lerpFactor;
+			LuaDLL.lua_pushnumber(L, lerpFactor);
 			result = 1;
 		}
 		catch (Exception e)
@@ -87,9 +87,9 @@ public class RadialBlurEffectWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			int i2 = ((RadialBlurEffect)obj).downSampleFactor;
+			int downSampleFactor = ((RadialBlurEffect)obj).downSampleFactor;
 			// Pushed as a Lua integer, so scripts read a whole number rather than a float.
-			LuaDLL.lua_pushinteger(L, (long)i2);
+			LuaDLL.lua_pushinteger(L, downSampleFactor);
 			result = 1;
 		}
 		catch (Exception e)

@@ -141,8 +141,8 @@ public class ResMgrWrap
 		{
 			// Overloads are chosen only by argument count, including self; argument types are
 			// checked after a branch is chosen.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 3)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 3)
 			{
 				ResMgr resMgr = (ResMgr)ToLua.CheckObject<ResMgr>(L, 1);
 				string name = ToLua.CheckString(L, 2);
@@ -151,14 +151,14 @@ public class ResMgrWrap
 				resMgr.LoadAssetBundleAsync(name, del, null);
 				result = 0;
 			}
-			else if (num == 4)
+			else if (count == 4)
 			{
-				ResMgr resMgr2 = (ResMgr)ToLua.CheckObject<ResMgr>(L, 1);
-				string name2 = ToLua.CheckString(L, 2);
-				Action<AssetBundle> del2 = (Action<AssetBundle>)ToLua.CheckDelegate<Action<AssetBundle>>(L, 3);
+				ResMgr resMgr = (ResMgr)ToLua.CheckObject<ResMgr>(L, 1);
+				string name = ToLua.CheckString(L, 2);
+				Action<AssetBundle> del = (Action<AssetBundle>)ToLua.CheckDelegate<Action<AssetBundle>>(L, 3);
 				// The optional fourth argument is a Lua function converted to an Action<string>.
-				Action<string> del3 = (Action<string>)ToLua.CheckDelegate<Action<string>>(L, 4);
-				resMgr2.LoadAssetBundleAsync(name2, del2, del3);
+				Action<string> errorCallBack = (Action<string>)ToLua.CheckDelegate<Action<string>>(L, 4);
+				resMgr.LoadAssetBundleAsync(name, del, errorCallBack);
 				result = 0;
 			}
 			else
@@ -200,8 +200,8 @@ public class ResMgrWrap
 		try
 		{
 			// As with LoadAssetBundleAsync, the overload is picked by the number of stack values.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 3)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 3)
 			{
 				ResMgr resMgr = (ResMgr)ToLua.CheckObject<ResMgr>(L, 1);
 				string name = ToLua.CheckString(L, 2);
@@ -210,14 +210,14 @@ public class ResMgrWrap
 				resMgr.DownloadAndCacheAssetBundleAsync(name, del, true);
 				result = 0;
 			}
-			else if (num == 4)
+			else if (count == 4)
 			{
-				ResMgr resMgr2 = (ResMgr)ToLua.CheckObject<ResMgr>(L, 1);
-				string name2 = ToLua.CheckString(L, 2);
-				Action<AssetBundle> del2 = (Action<AssetBundle>)ToLua.CheckDelegate<Action<AssetBundle>>(L, 3);
+				ResMgr resMgr = (ResMgr)ToLua.CheckObject<ResMgr>(L, 1);
+				string name = ToLua.CheckString(L, 2);
+				Action<AssetBundle> del = (Action<AssetBundle>)ToLua.CheckDelegate<Action<AssetBundle>>(L, 3);
 				// luaL_checkboolean raises a Lua error if argument 4 is not a boolean.
 				bool useCache = LuaDLL.luaL_checkboolean(L, 4);
-				resMgr2.DownloadAndCacheAssetBundleAsync(name2, del2, useCache);
+				resMgr.DownloadAndCacheAssetBundleAsync(name, del, useCache);
 				result = 0;
 			}
 			else
@@ -241,10 +241,10 @@ public class ResMgrWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object obj = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object obj2 = (UnityEngine.Object)ToLua.ToObject(L, 2);
-			bool b = obj == obj2;
-			LuaDLL.lua_pushboolean(L, b);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			bool o = arg0 == arg1;
+			LuaDLL.lua_pushboolean(L, o);
 			result = 1;
 		}
 		catch (Exception e)

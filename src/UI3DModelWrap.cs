@@ -50,10 +50,10 @@ public class UI3DModelWrap
 			// Exactly three stack slots are required: the instance plus the two names. A call with
 			// a missing or extra argument throws before the component is touched.
 			ToLua.CheckArgsCount(L, 3);
-			UI3DModel uI3DModel = (UI3DModel)ToLua.CheckObject<UI3DModel>(L, 1);
+			UI3DModel ui3DModel = (UI3DModel)ToLua.CheckObject<UI3DModel>(L, 1);
 			string modelABName = ToLua.CheckString(L, 2);
 			string modelName = ToLua.CheckString(L, 3);
-			uI3DModel.SetModel(modelABName, modelName);
+			ui3DModel.SetModel(modelABName, modelName);
 			result = 0;
 		}
 		catch (Exception e)
@@ -70,11 +70,11 @@ public class UI3DModelWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UI3DModel uI3DModel = (UI3DModel)ToLua.CheckObject<UI3DModel>(L, 1);
+			UI3DModel ui3DModel = (UI3DModel)ToLua.CheckObject<UI3DModel>(L, 1);
 			// ToVector3 reads a Lua Vector3 table at slot 2. Unlike CheckString it is not an
 			// argument check, so a wrong type is not necessarily reported here.
 			UnityEngine.Vector3 pos = ToLua.ToVector3(L, 2);
-			uI3DModel.SetPos(pos);
+			ui3DModel.SetPos(pos);
 			result = 0;
 		}
 		catch (Exception e)
@@ -91,11 +91,11 @@ public class UI3DModelWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UI3DModel uI3DModel = (UI3DModel)ToLua.CheckObject<UI3DModel>(L, 1);
+			UI3DModel ui3DModel = (UI3DModel)ToLua.CheckObject<UI3DModel>(L, 1);
 			// CheckObject with the GameObject type rejects any other userdata at slot 2 before
 			// SetModelObj runs.
 			UnityEngine.GameObject modelObj = (UnityEngine.GameObject)ToLua.CheckObject(L, 2, typeof(UnityEngine.GameObject));
-			uI3DModel.SetModelObj(modelObj);
+			ui3DModel.SetModelObj(modelObj);
 			result = 0;
 		}
 		catch (Exception e)
@@ -114,10 +114,10 @@ public class UI3DModelWrap
 			ToLua.CheckArgsCount(L, 2);
 			// ToObject is used instead of CheckObject so that nil on either side is accepted. Two
 			// nils give true, and nil against a live object gives false.
-			UnityEngine.Object a = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object b = (UnityEngine.Object)ToLua.ToObject(L, 2);
-			bool b2 = a == b;
-			LuaDLL.lua_pushboolean(L, b2);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			bool o = arg0 == arg1;
+			LuaDLL.lua_pushboolean(L, o);
 			// A result of 1 tells Lua that one value, the boolean, was pushed.
 			result = 1;
 		}
@@ -256,7 +256,7 @@ public class UI3DModelWrap
 			float cameraSize = ((UI3DModel)obj).CameraSize;
 			// Lua numbers are doubles, so the float widens here without loss. The setter narrows
 			// back to float, which can round a value set from Lua.
-			LuaDLL.lua_pushnumber(L, (double)cameraSize);
+			LuaDLL.lua_pushnumber(L, cameraSize);
 			result = 1;
 		}
 		catch (Exception e)
@@ -354,9 +354,9 @@ public class UI3DModelWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			UI3DModel uI3DModel = (UI3DModel)obj;
+			UI3DModel ui3DModel = (UI3DModel)obj;
 			string modelABName = ToLua.CheckString(L, 2);
-			uI3DModel.ModelABName = modelABName;
+			ui3DModel.ModelABName = modelABName;
 			result = 0;
 		}
 		catch (Exception e)
@@ -374,9 +374,9 @@ public class UI3DModelWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			UI3DModel uI3DModel = (UI3DModel)obj;
+			UI3DModel ui3DModel = (UI3DModel)obj;
 			UnityEngine.Vector3 modelPos = ToLua.ToVector3(L, 2);
-			uI3DModel.ModelPos = modelPos;
+			ui3DModel.ModelPos = modelPos;
 			result = 0;
 		}
 		catch (Exception e)
@@ -394,9 +394,9 @@ public class UI3DModelWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			UI3DModel uI3DModel = (UI3DModel)obj;
+			UI3DModel ui3DModel = (UI3DModel)obj;
 			UnityEngine.Vector3 modelRotation = ToLua.ToVector3(L, 2);
-			uI3DModel.ModelRotation = modelRotation;
+			ui3DModel.ModelRotation = modelRotation;
 			result = 0;
 		}
 		catch (Exception e)
@@ -414,11 +414,11 @@ public class UI3DModelWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			UI3DModel uI3DModel = (UI3DModel)obj;
+			UI3DModel ui3DModel = (UI3DModel)obj;
 			// luaL_checkboolean raises an error if slot 2 is not a boolean, so a value of nil or 0
 			// is not accepted as false.
 			bool isCanDray = LuaDLL.luaL_checkboolean(L, 2);
-			uI3DModel.IsCanDray = isCanDray;
+			ui3DModel.IsCanDray = isCanDray;
 			result = 0;
 		}
 		catch (Exception e)
@@ -436,9 +436,9 @@ public class UI3DModelWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			UI3DModel uI3DModel = (UI3DModel)obj;
+			UI3DModel ui3DModel = (UI3DModel)obj;
 			bool isInitAnim = LuaDLL.luaL_checkboolean(L, 2);
-			uI3DModel.IsInitAnim = isInitAnim;
+			ui3DModel.IsInitAnim = isInitAnim;
 			result = 0;
 		}
 		catch (Exception e)
@@ -456,9 +456,9 @@ public class UI3DModelWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			UI3DModel uI3DModel = (UI3DModel)obj;
+			UI3DModel ui3DModel = (UI3DModel)obj;
 			bool isUIEffect = LuaDLL.luaL_checkboolean(L, 2);
-			uI3DModel.IsUIEffect = isUIEffect;
+			ui3DModel.IsUIEffect = isUIEffect;
 			result = 0;
 		}
 		catch (Exception e)
@@ -476,11 +476,11 @@ public class UI3DModelWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			UI3DModel uI3DModel = (UI3DModel)obj;
+			UI3DModel ui3DModel = (UI3DModel)obj;
 			// luaL_checknumber errors out on non-numeric input, so CameraSize only ever receives a
 			// number.
 			float cameraSize = (float)LuaDLL.luaL_checknumber(L, 2);
-			uI3DModel.CameraSize = cameraSize;
+			ui3DModel.CameraSize = cameraSize;
 			result = 0;
 		}
 		catch (Exception e)
@@ -498,11 +498,11 @@ public class UI3DModelWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			UI3DModel uI3DModel = (UI3DModel)obj;
+			UI3DModel ui3DModel = (UI3DModel)obj;
 			// The generic CheckObject form requires slot 2 to hold a Transform or a subclass of
 			// it.
 			UnityEngine.Transform modelTran = (UnityEngine.Transform)ToLua.CheckObject<UnityEngine.Transform>(L, 2);
-			uI3DModel.modelTran = modelTran;
+			ui3DModel.modelTran = modelTran;
 			result = 0;
 		}
 		catch (Exception e)
@@ -520,9 +520,9 @@ public class UI3DModelWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			UI3DModel uI3DModel = (UI3DModel)obj;
+			UI3DModel ui3DModel = (UI3DModel)obj;
 			UnityEngine.Camera rtCamera = (UnityEngine.Camera)ToLua.CheckObject(L, 2, typeof(UnityEngine.Camera));
-			uI3DModel.rtCamera = rtCamera;
+			ui3DModel.rtCamera = rtCamera;
 			result = 0;
 		}
 		catch (Exception e)
@@ -540,9 +540,9 @@ public class UI3DModelWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			UI3DModel uI3DModel = (UI3DModel)obj;
+			UI3DModel ui3DModel = (UI3DModel)obj;
 			string modelName = ToLua.CheckString(L, 2);
-			uI3DModel.ModelName = modelName;
+			ui3DModel.ModelName = modelName;
 			result = 0;
 		}
 		catch (Exception e)

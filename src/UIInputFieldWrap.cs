@@ -24,9 +24,9 @@ public class UIInputFieldWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UIInputField uIInputField = (UIInputField)ToLua.CheckObject<UIInputField>(L, 1);
+			UIInputField uiInputField = (UIInputField)ToLua.CheckObject<UIInputField>(L, 1);
 			string patternR = ToLua.CheckString(L, 2);
-			uIInputField.AddPatterns(patternR);
+			uiInputField.AddPatterns(patternR);
 			result = 0;
 		}
 		catch (Exception e)
@@ -45,9 +45,9 @@ public class UIInputFieldWrap
 			// ClearPatterns takes the same two arguments as AddPatterns, an instance plus one
 			// string, and a call with only the instance fails this count check.
 			ToLua.CheckArgsCount(L, 2);
-			UIInputField uIInputField = (UIInputField)ToLua.CheckObject<UIInputField>(L, 1);
+			UIInputField uiInputField = (UIInputField)ToLua.CheckObject<UIInputField>(L, 1);
 			string patternR = ToLua.CheckString(L, 2);
-			uIInputField.ClearPatterns(patternR);
+			uiInputField.ClearPatterns(patternR);
 			result = 0;
 		}
 		catch (Exception e)
@@ -64,12 +64,12 @@ public class UIInputFieldWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object a = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object b = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
 			// The equality test goes through Unity's Object operator, so a destroyed input field
 			// equals nil.
-			bool b2 = a == b;
-			LuaDLL.lua_pushboolean(L, b2);
+			bool o = arg0 == arg1;
+			LuaDLL.lua_pushboolean(L, o);
 			result = 1;
 		}
 		catch (Exception e)

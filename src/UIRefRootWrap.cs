@@ -22,10 +22,10 @@ public class UIRefRootWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object a = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object b = (UnityEngine.Object)ToLua.ToObject(L, 2);
-			bool b2 = a == b;
-			LuaDLL.lua_pushboolean(L, b2);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			bool o = arg0 == arg1;
+			LuaDLL.lua_pushboolean(L, o);
 			result = 1;
 		}
 		catch (Exception e)
@@ -64,11 +64,11 @@ public class UIRefRootWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			UIRefRoot uIRefRoot = (UIRefRoot)obj;
+			UIRefRoot uiRefRoot = (UIRefRoot)obj;
 			// Every element of the Lua-side array must be a UnityEngine.Object, otherwise the
 			// check raises an error and Objects keeps its previous value.
 			UnityEngine.Object[] objects = ToLua.CheckObjectArray<UnityEngine.Object>(L, 2);
-			uIRefRoot.Objects = objects;
+			uiRefRoot.Objects = objects;
 			result = 0;
 		}
 		catch (Exception e)

@@ -26,21 +26,21 @@ public class UIUtil_CustomGradientWrap
 		{
 			// The overload is chosen at runtime because Lua carries no static types. The stack
 			// must hold exactly the instance and one mesh argument.
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// VertexHelper is tried first. Each branch type-checks slot 2 before the cast, so the
 			// casts inside the branches cannot fail.
-			if (num == 2 && TypeChecker.CheckTypes<UnityEngine.UI.VertexHelper>(L, 2))
+			if (count == 2 && TypeChecker.CheckTypes<UnityEngine.UI.VertexHelper>(L, 2))
 			{
 				UIUtil.CustomGradient customGradient = (UIUtil.CustomGradient)ToLua.CheckObject<UIUtil.CustomGradient>(L, 1);
 				UnityEngine.UI.VertexHelper vh = (UnityEngine.UI.VertexHelper)ToLua.ToObject(L, 2);
 				customGradient.ModifyMesh(vh);
 				result = 0;
 			}
-			else if (num == 2 && TypeChecker.CheckTypes<UnityEngine.Mesh>(L, 2))
+			else if (count == 2 && TypeChecker.CheckTypes<UnityEngine.Mesh>(L, 2))
 			{
-				UIUtil.CustomGradient customGradient2 = (UIUtil.CustomGradient)ToLua.CheckObject<UIUtil.CustomGradient>(L, 1);
+				UIUtil.CustomGradient customGradient = (UIUtil.CustomGradient)ToLua.CheckObject<UIUtil.CustomGradient>(L, 1);
 				UnityEngine.Mesh mesh = (UnityEngine.Mesh)ToLua.ToObject(L, 2);
-				customGradient2.ModifyMesh(mesh);
+				customGradient.ModifyMesh(mesh);
 				result = 0;
 			}
 			else
@@ -64,10 +64,10 @@ public class UIUtil_CustomGradientWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object a = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object b = (UnityEngine.Object)ToLua.ToObject(L, 2);
-			bool b2 = a == b;
-			LuaDLL.lua_pushboolean(L, b2);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			bool o = arg0 == arg1;
+			LuaDLL.lua_pushboolean(L, o);
 			result = 1;
 		}
 		catch (Exception e)

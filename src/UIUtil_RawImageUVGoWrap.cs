@@ -20,11 +20,11 @@ public class UIUtil_RawImageUVGoWrap
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
 			// Casts to UnityEngine.Object, so comparing with a non-Unity value throws and is
 			// reported as a Lua error.
-			UnityEngine.Object obj = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 1);
-			UnityEngine.Object obj2 = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 2);
+			UnityEngine.Object arg0 = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 2);
 			// UnityEngine.Object's == is used, so a destroyed component compares equal to nil or
 			// to another destroyed one.
-			bool o = obj == obj2;
+			bool o = arg0 == arg1;
 			LuaInterface.LuaDLL.lua_pushboolean(L, o);
 			return 1;
 		}
