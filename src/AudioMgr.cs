@@ -55,8 +55,8 @@ public class AudioMgr : Singleton<AudioMgr> {
         return AudioController.GetCategory("Sound").Volume;
     }
 
-    public void StopSound(string SoundName) {
-        AudioController.Stop(SoundName);
+    public void StopSound(string soundName) {
+        AudioController.Stop(soundName);
     }
     //暂停音效
     public void PauseSound() {

@@ -139,7 +139,7 @@ public class AutoUpdate : MonoBehaviour
         {
             DownStep = 1;
         }
-        IntoGameSence();
+        IntoGameScene();
 
         //等待5秒再更新资源
         yield return new WaitForSeconds(5);
@@ -204,7 +204,7 @@ public class AutoUpdate : MonoBehaviour
     /// <summary>
     /// 进入游戏场景
     /// </summary>
-    void IntoGameSence()
+    void IntoGameScene()
     {
         print("---进入游戏---");
         EventDispatcher.Instance.Dispatch("DownLoadText", "---进入游戏---");
@@ -283,7 +283,6 @@ public class AutoUpdate : MonoBehaviour
                         }
                         VersionDic[savename] = downLoadVersion;
 
-                        string strFormat = string.Format("{0} ({1}/{2})", "", downCount, listCount);
                         float percent = downCount / (float)listCount;
 
                         if (isInlay)

@@ -78,7 +78,7 @@ public class GenericList
         TypeItem item = this.itemList[index];
         this.dataList = new List<IList>() { intList, stringList, curveList, gameObjectList, gameComponent };
         // Throws if typeIndex or index is out of range for the stored lists.
-        object value = (dataList[item.typeIndex])[item.index];
-        return new object[] { item.name, value }; ;
+        object value = dataList[item.typeIndex][item.index];
+        return new object[] { item.name, value };
     }
 }

@@ -15,7 +15,7 @@ public class LuaComponent : MonoBehaviour
             return null;
         // The class table is passed as the first argument, so "new" is called as a method and
         // receives self.
-        LuaTable table = func.Invoke<LuaTable, LuaTable>(tableClass); ;
+        LuaTable table = func.Invoke<LuaTable, LuaTable>(tableClass);
         func.Dispose();
         if (table == null)
             return null;

@@ -247,9 +247,9 @@ using AssetBundles;
 
             if (lua != null)
             {
-                LuaFunction LuaFunc = lua.GetFunction(func);
+                LuaFunction luaFunc = lua.GetFunction(func);
 
-                if (LuaFunc != null)
+                if (luaFunc != null)
                 {
                     // The fixed-arity Call overloads are used for up to four arguments, and larger
                     // counts fall back to LazyCall.
@@ -257,37 +257,37 @@ using AssetBundles;
                     {
                         case 0:
                             {
-                                LuaFunc.Call();
+                                luaFunc.Call();
                                 break;
                             }
                         case 1:
                             {
-                                LuaFunc.Call(args[0]);
+                                luaFunc.Call(args[0]);
                                 break;
                             }
                         case 2:
                             {
-                                LuaFunc.Call(args[0], args[1]);
+                                luaFunc.Call(args[0], args[1]);
                                 break;
                             }
                         case 3:
                             {
-                                LuaFunc.Call(args[0], args[1], args[2]);
+                                luaFunc.Call(args[0], args[1], args[2]);
                                 break;
                             }
                         case 4:
                             {
-                                LuaFunc.Call(args[0], args[1], args[2], args[3]);
+                                luaFunc.Call(args[0], args[1], args[2], args[3]);
                                 break;
                             }
                         default:
                             {
-                                LuaFunc.LazyCall(args);
+                                luaFunc.LazyCall(args);
 
                                 break;
                             }
                     }
-                    LuaFunc.Dispose();
+                    luaFunc.Dispose();
                 }
             }
         }
@@ -389,12 +389,12 @@ using AssetBundles;
 
             if (lua != null)
             {
-                LuaFunction LuaFunc = lua.GetFunction(func);
+                LuaFunction luaFunc = lua.GetFunction(func);
 
-                if (LuaFunc != null)
+                if (luaFunc != null)
                 {
-                    object[] result = LuaFunc.LazyCall(args);
-                    LuaFunc.Dispose();
+                    object[] result = luaFunc.LazyCall(args);
+                    luaFunc.Dispose();
                     return result;
                 }
             }

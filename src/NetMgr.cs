@@ -50,14 +50,14 @@ public class NetMgr : Singleton<NetMgr>
 
     void GetMsg(byte[] buffer)
     {
-        int num = buffer.Length - 4;
-        byte[] array = new byte[num];
-        Array.Copy(buffer, 4, array, 0, num);
-        ByteBuffer byteBuffer = new ByteBuffer(array);
-        int num2 = IPAddress.NetworkToHostOrder(byteBuffer.ReadInt());
+        int length = buffer.Length - 4;
+        byte[] content = new byte[length];
+        Array.Copy(buffer, 4, content, 0, length);
+        ByteBuffer byteBuffer = new ByteBuffer(content);
+        int msgId = IPAddress.NetworkToHostOrder(byteBuffer.ReadInt());
         lock (m_lockObject)
         {
-            ReceiveMsgs.Enqueue(new KeyValuePair<int, ByteBuffer>(num2, byteBuffer));
+            ReceiveMsgs.Enqueue(new KeyValuePair<int, ByteBuffer>(msgId, byteBuffer));
         }
 
     }
@@ -68,26 +68,26 @@ public class NetMgr : Singleton<NetMgr>
 
     private byte[] getMsgBuffer(int msg, byte[] body = null)
     {
-        string secrects = "YOUR_AES_KEY_16B";
+        string secret = "YOUR_AES_KEY_16B";
 
         int encryptBytesLen = 0;
         byte numberOfPadding = 0;
         byte[] encrypted_body = new byte[0];
         if (body != null)
         {
-            encrypted_body = Encrypt(body, secrects);
+            encrypted_body = Encrypt(body, secret);
             // Mix 演算法會自動做 padding，這個步驟會告訴我們塞了多少個 padding 
             numberOfPadding = (byte)(encrypted_body.Length - body.Length);
             encryptBytesLen = encrypted_body.Length;
         }
 
         // headinfo 裡頭第一個 byte 用來存放 padding 的數量。
-        byte headInfo = (byte)((int)0xf0 + numberOfPadding);
+        byte headInfo = (byte)(0xf0 + numberOfPadding);
         byte[] netmsg = new byte[9 + encryptBytesLen];
 
         Array.Copy(BitConverter.GetBytes((short)headInfo), 0, netmsg, 0, 1);
 
-        Array.Copy(BitConverter.GetBytes(IPAddress.HostToNetworkOrder((encryptBytesLen + 8))), 0, netmsg, 1, 4);
+        Array.Copy(BitConverter.GetBytes(IPAddress.HostToNetworkOrder(encryptBytesLen + 8)), 0, netmsg, 1, 4);
 
         Array.Copy(BitConverter.GetBytes(IPAddress.HostToNetworkOrder(msg)), 0, netmsg, 5, 4);
         if (body != null)
@@ -255,15 +255,15 @@ public class NetMgr : Singleton<NetMgr>
 
     public static string MixBytes2String(byte[] bytes)
     {
-        string secrects = "YOUR_MIX_KEY_16B";
-        var output = Decrypt(bytes, secrects);
+        string secret = "YOUR_MIX_KEY_16B";
+        var output = Decrypt(bytes, secret);
         return Encoding.UTF8.GetString(output).Replace("\0", "");
     }
 
     public static byte[] String2MixBytes(string str)
     {
-        string secrects = "YOUR_MIX_KEY_16B";
-        var output = Encrypt(Encoding.UTF8.GetBytes(str), secrects);
+        string secret = "YOUR_MIX_KEY_16B";
+        var output = Encrypt(Encoding.UTF8.GetBytes(str), secret);
         MonoBehaviour.print(string.Join<byte>(",", output));
         return output;
     }

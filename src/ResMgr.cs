@@ -166,7 +166,7 @@ public class ResMgr : Singleton<ResMgr>
 			Debug.LogError("资源错误1：" + resName + " ab:" + abName);
 			yield break;
 		}
-		yield return StartCoroutine((IEnumerator)request);
+		yield return StartCoroutine(request);
 		Object obj = request.GetAsset<Object>();
 
 		if (obj == null)
@@ -199,7 +199,7 @@ public class ResMgr : Singleton<ResMgr>
 			Debug.LogError("资源错误1：" + resName + " ab:" + abName);
 			yield break;
 		}
-		yield return StartCoroutine((IEnumerator)request);
+		yield return StartCoroutine(request);
 		T obj = request.GetAsset<T>();
 		if (obj == null)
 		{
@@ -219,7 +219,6 @@ public class ResMgr : Singleton<ResMgr>
 
 	private IEnumerator GetAssetBundle(string assetBundleName, System.Action<AssetBundle> func, System.Action<string> errorCallBack)
 	{
-		float sTime = Time.realtimeSinceStartup;
 		AssetBundles.AssetBundleLoadedOperation request = AssetBundles.AssetBundleManager.LoadAssetBundleAsync(assetBundleName);
 		if (request == null)
 		{
@@ -230,10 +229,9 @@ public class ResMgr : Singleton<ResMgr>
 			yield break;
 		}
 		request.errorCallBack = errorCallBack;
-		yield return StartCoroutine((IEnumerator)request);
+		yield return StartCoroutine(request);
 
 		AssetBundle ab = request.assetBundle.m_AssetBundle;
-		float eTime = Time.realtimeSinceStartup;
 		func(ab);
 	}
 
@@ -278,7 +276,6 @@ public class ResMgr : Singleton<ResMgr>
 	//下载协同程序
 	private IEnumerator DownloadAndCacheAssetBundleCoroutine(string assetBundleName, Action<AssetBundle> callBack, bool isUnload)
 	{
-		float startTime = Time.realtimeSinceStartup;
 		string url = AssetBundles.AssetBundleManager.BaseDownloadingURL + assetBundleName;
 		WWW www = WWW.LoadFromCacheOrDownload(url, AssetBundles.AssetBundleManager.AssetBundleManifestObject.GetAssetBundleHash(assetBundleName), 0u);
 		yield return www;

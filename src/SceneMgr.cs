@@ -147,10 +147,10 @@ public partial class SceneMgr : Singleton<SceneMgr>
 		EasyTouch.On_Drag -= On_Swipe;
 		// Swipe handlers are removed before the tween starts so a drag cannot move the camera
 		// while it pans to the target.
-		focuse();
+		Focus();
 	}
 
-	void focuse()
+	void Focus()
 	{
 		Vector3 targetV3 = new Vector3(focusTarget.localPosition.x, CameraTran.localPosition.y, focusTarget.localPosition.y);
 		CurPos = Vector3.zero;
@@ -214,9 +214,9 @@ public partial class SceneMgr : Singleton<SceneMgr>
 		var f = pos - rect[0];
 		var g = rect[3] - rect[1];
 
-		var side = Vector3.Dot(Vector3.Cross(a, b), Vector3.Cross(c, d));
-		var side_ = Vector3.Dot(Vector3.Cross(e, f), Vector3.Cross(g, b));
-		if (side < 0 && side_ < 0)
+		var firstPair = Vector3.Dot(Vector3.Cross(a, b), Vector3.Cross(c, d));
+		var secondPair = Vector3.Dot(Vector3.Cross(e, f), Vector3.Cross(g, b));
+		if (firstPair < 0 && secondPair < 0)
 		{
 			return true;
 		}

@@ -42,17 +42,17 @@ using UnityEngine;
         private SpriteRenderer image;
         public AnimationRendering rendering;
         public List<AnimationAssets> AnimationEditor = new List<AnimationAssets>();
-        private AnimationAssets thisPlayAnimatoin;
+        private AnimationAssets thisPlayAnimation;
         void Start()
         {
             image = GetComponent<SpriteRenderer>();
             if (AnimationEditor.Count > 0)
             {
-                thisPlayAnimatoin = AnimationEditor[0];
+                thisPlayAnimation = AnimationEditor[0];
             }
-            // If AnimationEditor is empty, thisPlayAnimatoin stays null and the coroutine throws
+            // If AnimationEditor is empty, thisPlayAnimation stays null and the coroutine throws
             // on its first access.
-            StartCoroutine("PlayAnimation", thisPlayAnimatoin);
+            StartCoroutine("PlayAnimation", thisPlayAnimation);
             if (rendering.update) {
                 StartCoroutine("UpdateRendering");
             }
@@ -74,13 +74,13 @@ using UnityEngine;
         /// <param name="animation">要播放的动画</param>
         IEnumerator PlayAnimation(AnimationAssets animation)
         {
-            // The frame loops read thisPlayAnimatoin rather than the argument. The two are the
+            // The frame loops read thisPlayAnimation rather than the argument. The two are the
             // same object when started from this class.
             if (animation.Event == null)
             {
-                for (int i = 0; i < thisPlayAnimatoin.UISpriteList.Length; i++)
+                for (int i = 0; i < thisPlayAnimation.UISpriteList.Length; i++)
                 {
-                    image.sprite = thisPlayAnimatoin.UISpriteList[i];
+                    image.sprite = thisPlayAnimation.UISpriteList[i];
                     yield return new WaitForSeconds(animation.Speed);
                 }
             }
@@ -89,23 +89,23 @@ using UnityEngine;
                 # region 检查 Lua 是否崩掉了，如果出现则断流
                 bool abnormal = false;
                 # endregion
-                for (int i = 0; i < thisPlayAnimatoin.UISpriteList.Length; i++)
+                for (int i = 0; i < thisPlayAnimation.UISpriteList.Length; i++)
                 {
-                    image.sprite = thisPlayAnimatoin.UISpriteList[i];
+                    image.sprite = thisPlayAnimation.UISpriteList[i];
                     # region 检查 Lua 是否崩掉了，如果出现则断流
                     try
                     {
                         // The null check is needed because a one-shot event clears itself after
                         // firing.
-                        if (thisPlayAnimatoin.Event != null && i == thisPlayAnimatoin.Event.picture)
+                        if (thisPlayAnimation.Event != null && i == thisPlayAnimation.Event.picture)
                         {
-                            thisPlayAnimatoin.Event.func.Call();
-                            if (thisPlayAnimatoin.Event.Loop == false)
+                            thisPlayAnimation.Event.func.Call();
+                            if (thisPlayAnimation.Event.Loop == false)
                             {
                                 // Clearing the event on the shared asset entry means later plays
                                 // of this animation have no event until SetAnimationEven is called
                                 // again.
-                                thisPlayAnimatoin.Event = null;
+                                thisPlayAnimation.Event = null;
                             }
                         }
                     }
@@ -127,17 +127,17 @@ using UnityEngine;
                 }
                 # endregion
             }
-            if (thisPlayAnimatoin.nextAnimatoinName != null && thisPlayAnimatoin.nextAnimatoinName != string.Empty && thisPlayAnimatoin.nextAnimatoinName != "")
+            if (thisPlayAnimation.nextAnimatoinName != null && thisPlayAnimation.nextAnimatoinName != string.Empty && thisPlayAnimation.nextAnimatoinName != "")
             {
                 // Turning Loop off makes sure the chained animation is not restarted by the loop
                 // check below.
-                thisPlayAnimatoin.Loop = false;
-                PlayAnimationName(thisPlayAnimatoin.nextAnimatoinName);
+                thisPlayAnimation.Loop = false;
+                PlayAnimationName(thisPlayAnimation.nextAnimatoinName);
                 yield return null;
             }
-            if (thisPlayAnimatoin.Loop)
+            if (thisPlayAnimation.Loop)
             {
-                StartCoroutine("PlayAnimation", thisPlayAnimatoin);
+                StartCoroutine("PlayAnimation", thisPlayAnimation);
             }
         }
          public void PlayAnimationName(string animationName)
@@ -150,15 +150,15 @@ using UnityEngine;
                 // If no name matches, the current animation is restarted.
                 if (AnimationEditor[i].AniamtoinName == animationName)
                 {
-                    thisPlayAnimatoin = AnimationEditor[i];
+                    thisPlayAnimation = AnimationEditor[i];
                     break;
                 }
             } 
-            StartCoroutine("PlayAnimation", thisPlayAnimatoin);
+            StartCoroutine("PlayAnimation", thisPlayAnimation);
         }
         public string GetPlayAnimationName()
         {
-            return thisPlayAnimatoin.AniamtoinName;
+            return thisPlayAnimation.AniamtoinName;
         }
         /// <summary>
         /// Only the first entry with a matching name gets the event, and any earlier event on it is

@@ -21,21 +21,21 @@ public static class StringExt
         // Six digits are read as RRGGBB with alpha 1. For example, "FF8000" gives (1, 0.5, 0).
         if (In.Length == 6)
         {
-            var Tmp = int.Parse(In, System.Globalization.NumberStyles.HexNumber);
-            R = Convert.ToByte(((Tmp >> 16) & 255));
-            G = Convert.ToByte(((Tmp >> 8) & 255));
-            B = Convert.ToByte((Tmp & 255));
+            var rgb = int.Parse(In, System.Globalization.NumberStyles.HexNumber);
+            R = Convert.ToByte((rgb >> 16) & 255);
+            G = Convert.ToByte((rgb >> 8) & 255);
+            B = Convert.ToByte(rgb & 255);
             return new Color(R / 255.0f, G / 255.0f, B / 255.0f);
         }
         // Any other length is read as RRGGBBAA. int.Parse with HexNumber rejects a "#" prefix, and
         // a shorter string simply shifts the channels.
-        var Tmp2 = int.Parse(In, System.Globalization.NumberStyles.HexNumber);
-        byte R1, G1, B1, A;
-        R1 = Convert.ToByte(((Tmp2 >> 24) & 255));
-        G1 = Convert.ToByte(((Tmp2 >> 16) & 255));
-        B1 = Convert.ToByte(((Tmp2 >> 8) & 255));
-        A = Convert.ToByte((Tmp2 & 255));
-        return new Color(R1 / 255.0f, G1 / 255.0f, B1 / 255.0f, A / 255.0f);
+        var rgba = int.Parse(In, System.Globalization.NumberStyles.HexNumber);
+        byte A;
+        R = Convert.ToByte((rgba >> 24) & 255);
+        G = Convert.ToByte((rgba >> 16) & 255);
+        B = Convert.ToByte((rgba >> 8) & 255);
+        A = Convert.ToByte(rgba & 255);
+        return new Color(R / 255.0f, G / 255.0f, B / 255.0f, A / 255.0f);
     }
     /// <summary>
     /// Trims this instance of.
@@ -47,12 +47,12 @@ public static class StringExt
     {
         // Drops everything up to and including the first occurrence of left. For example, "a/b/c"
         // with "/" gives "b/c". If left is not found, the string is returned unchanged.
-        var aa = s.IndexOf(left);
-        if (aa == -1)
+        var index = s.IndexOf(left);
+        if (index == -1)
         {
             return s;
         }
-        return s.Substring(aa + left.Length);
+        return s.Substring(index + left.Length);
     }
 
     /// <summary>
@@ -64,12 +64,12 @@ public static class StringExt
     public static string TrimRight(this string s, string right)
     {
         // Cuts at the last occurrence of right. For example, "a/b/c" with "/" gives "a/b".
-        var aa = s.LastIndexOf(right);
-        if (aa == -1)
+        var index = s.LastIndexOf(right);
+        if (index == -1)
         {
             return s;
         }
-        return s.Substring(0, aa);
+        return s.Substring(0, index);
     }
     /// <summary>
     /// Trims both.

@@ -27,7 +27,7 @@ namespace UIUtil{
             // With WidthCount 16 and Speed 1, the offset goes 0 to 16 and back every 32 s. X and y
             // shift in opposite signs, so the scroll is diagonal.
             float move = Mathf.PingPong(Time.time, WidthCount) * Speed; //距离
-            rawImage.uvRect = new Rect(-(move), (move), WidthCount * BigRate, HighCount * BigRate);
+            rawImage.uvRect = new Rect(-move, move, WidthCount * BigRate, HighCount * BigRate);
         }
     }
 }
